@@ -1,0 +1,38 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ReBorn : MonoBehaviour
+{
+	public void BeReBorn()
+	{
+		Time.timeScale = 0f;
+	}
+
+	private IEnumerator ReBornCancel()
+	{
+		// The flag stops repeated calls from running the exit twice during the wait.
+		if (!MainUI.Ins.hasReBorned)
+		{
+			MainUI.Ins.hasReBorned = true;
+			for (int i = 0; i < 5; i++)
+			{
+				// Frame waits still advance while timeScale is 0, so this delay runs when paused.
+				yield return 0;
+			}
+			// Cleared before exiting so a later cancel can run again.
+			MainUI.Ins.hasReBorned = false;
+			if (MainUI.Ins.joinType == JoinBattleType.JOIN_NORMAL)
+			{
+				UIBattleManager.Ins.ExitGame();
+				base.gameObject.SetActive(false);
+			}
+			else
+			{
+				UIBattleManager.Ins.EndLessVictory();
+				base.gameObject.SetActive(false);
+			}
+		}
+		yield break;
+	}
+}

@@ -1,0 +1,2 @@
+using System.Xml;
+using System.Xml.XPath;

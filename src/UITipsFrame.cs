@@ -1,0 +1,128 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+/// <summary>
+/// Popup offering to unlock a character before going into a level or endless battle.
+/// </summary>
+public class UITipsFrame : MonoBehaviour 
+{
+	public tk2dTextMesh goldCount;
+	public tk2dTextMesh t_General;
+	public GameObject[] s_Moneys;
+	
+	public LevelItem levelItem;
+	public EndlessBattle endlessBattle;
+	public BattleType battleType;
+	
+	
+	IEnumerator Close()
+	{
+		if(MainUI.GetInstance().needPause)
+		{
+			MainUI.GetInstance().needPause = false;
+			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
+			yield return new WaitForSeconds(0.1f);
+			
+			MainUI.GetInstance().needPause = true;
+			this.gameObject.SetActive(false);
+		}
+	}
+	
+	IEnumerator GoToShop()
+	{
+		if(MainUI.GetInstance().needPause)
+		{
+			MainUI.GetInstance().needPause = false;
+			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
+			yield return new WaitForSeconds(0.1f);
+			
+			MainUI.GetInstance().needPause = true;
+			MainUI.GetInstance().FailToShop();
+		}
+	}
+	
+	/// <summary>
+	/// Pass battles go back to player select and become the current panel; endless battles stay put
+	/// and only reload the model.
+	/// </summary>
+	void GotoSelectPlayer()
+	{
+		MainUI.GetInstance().CancelUnlockPlayer();
+		if(battleType == BattleType.PassBattle)
+		{
+			UIMainManager.GetInstance().playerSelect.gameObject.SetActive(true);
+			UIMainManager.GetInstance().uiSelectLevel.gameObject.SetActive(false);
+			MainUI.GetInstance().selectPanel = UIMainManager.GetInstance().playerSelect.gameObject;
+			MainUI.GetInstance().nowSelect = UIMainManager.GetInstance().playerSelect.gameObject;
+		}
+		else
+		{
+			UIMainManager.GetInstance().playerSelect.SendMessage("InitPlayerModel", SendMessageOptions.DontRequireReceiver);
+			UIMainManager.GetInstance().playerSelect.panel_EndLess.SetActive(false);
+		}
+		this.gameObject.SetActive(false);
+	}
+	
+	/// <summary>
+	/// GetUnlockPlayer gives the currency name first and the price second; only "Gold" shows the
+	/// first icon.
+	/// </summary>
+	public void InitPlayerTips()
+	{
+		string[] getUnlockPlayer = new string[2];
+		getUnlockPlayer = MainUI.GetInstance().GetUnlockPlayer();
+		goldCount.text = getUnlockPlayer[1];
+		if(getUnlockPlayer[0] == "Gold")
+		{
+			s_Moneys[0].SetActive(true);
+			s_Moneys[1].SetActive(false);
+		}
+		else
+		{
+			s_Moneys[0].SetActive(false);
+			s_Moneys[1].SetActive(true);
+		}
+		
+	}
+	
+	/// <summary>
+	/// needPause is left false here and is set back in UnlockPlayerFinish, which is sent to this
+	/// object by name.
+	/// </summary>
+	IEnumerator UnlockPlayer()
+	{
+		if(MainUI.GetInstance().needPause)
+		{
+			MainUI.GetInstance().needPause = false;
+			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
+			yield return new WaitForSeconds(0.1f);
+			
+			MainUI.GetInstance().UnlockPlayer(this.gameObject, "UnlockPlayerFinish");
+		}
+	}
+	
+	void UnlockPlayerFinish(bool isFinish)
+	{
+		MainUI.GetInstance().needPause = true;
+		// After a successful unlock the player goes straight into the battle type stored on this
+		// popup.
+		if(isFinish)
+		{
+			MainUI.GetInstance().UnlockPlayerChange();
+			if(battleType == BattleType.PassBattle)
+			{
+				levelItem.EnterLevel();
+			}
+			else
+			{
+				endlessBattle.Entering();
+			}
+		}
+		else
+		{
+			this.gameObject.SetActive(false);
+		}
+	}
+	
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+
+using System.Xml.Serialization;
+
+using System;
+
+/// <summary>
+/// Flags use bits 24 to 26 only; FlipX | Rot90 is 0x5000000.
+/// </summary>
+[Flags]
+public enum tk2dTileFlags
+{
+    None = 0x0,
+    FlipX = (1 << 24),
+    FlipY = (1 << 25),
+    Rot90 = (1 << 26)
+}
