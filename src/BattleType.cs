@@ -1,3 +1,4 @@
+global using JoinBattleType = BattleType;
 using System.Xml.XPath;
 
 /// <summary>
@@ -7,4 +8,6 @@ public enum BattleType
 {
 	Normal,
 	EndLess,
+	PassBattle = Normal,
+	JOIN_NORMAL = Normal,
 };

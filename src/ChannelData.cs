@@ -12,7 +12,9 @@ public enum ChannelType
 	AppStore,
 	Other,
 	Mi,
-	Baidu
+	Baidu,
+	Dev,
+	Unicom = WOgame
 };
 
 public enum SimType

@@ -5,6 +5,7 @@ using UnityEngine;
 public class UIMainManager : MonoBehaviour {
 
     public static UIMainManager Instance;
+    public static UIMainManager GetInstance() { return Instance; }
     public UIPanelAchieve uIPanelAchieve;
     public UIPanelSkill uiPanelSkill;
     public UIPlayerSelect playerSelect;

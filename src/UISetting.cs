@@ -68,14 +68,14 @@ public class UISetting : MonoBehaviour
 		
 		if(MainUI.GetInstance().Sound == true)
 		{
-			// Takes y and z from the music knob, so both knobs keep the music knob's row height.
-			b_Sound.localPosition = new Vector3(x_On, b_Music.localPosition.y, b_Music.localPosition.z);
+			// Keeps the sound knob's own y and z, so it stays on its row.
+			b_Sound.localPosition = new Vector3(x_On, b_Sound.localPosition.y, b_Sound.localPosition.z);
 			s_Sound.SetSprite("T_Bottom_Blue");
 			t_Sound.SetSprite("ON");
 		}
 		else
 		{
-			b_Sound.localPosition = new Vector3(x_Off, b_Music.localPosition.y, b_Music.localPosition.z);
+			b_Sound.localPosition = new Vector3(x_Off, b_Sound.localPosition.y, b_Sound.localPosition.z);
 			s_Sound.SetSprite("T_Bottom_Grey");
 			t_Sound.SetSprite("OFF");
 		}
@@ -115,7 +115,7 @@ public class UISetting : MonoBehaviour
 		SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
 		if(MainUI.GetInstance().Sound == true)
 		{
-			b_Sound.localPosition = new Vector3(x_Off, b_Music.localPosition.y, b_Music.localPosition.z);
+			b_Sound.localPosition = new Vector3(x_Off, b_Sound.localPosition.y, b_Sound.localPosition.z);
 			s_Sound.SetSprite("T_Bottom_Grey");
 			t_Sound.SetSprite("OFF");
 			MainUI.GetInstance().Sound = false;
@@ -123,7 +123,7 @@ public class UISetting : MonoBehaviour
 		}
 		else
 		{
-			b_Sound.localPosition = new Vector3(x_On, b_Music.localPosition.y, b_Music.localPosition.z);
+			b_Sound.localPosition = new Vector3(x_On, b_Sound.localPosition.y, b_Sound.localPosition.z);
 			s_Sound.SetSprite("T_Bottom_Blue");
 			t_Sound.SetSprite("ON");
 			MainUI.GetInstance().Sound = true;

@@ -261,8 +261,9 @@ public class Victory : MonoBehaviour {
         {
             MainUI.ins.isAni = false;
             SoundManager.ins.PlaySound(SoundType.ButtonNormal);
-            // WaitForSeconds uses scaled time. If Time.timeScale is still 0 when this runs, the
-            // wait does not finish.
+            // Time scale is restored before the scaled wait, since the guides stop time before
+            // they return here.
+            Time.timeScale = 1;
             yield return new WaitForSeconds(0.1f);
             MainUI.ins.isAni = true;
 
@@ -290,6 +291,43 @@ public class Victory : MonoBehaviour {
             yield return new WaitForSeconds(0.1f);
             MainUI.ins.isAni = true;
             MainUI.ins.SendMessage("BattleToSkill", SendMessageOptions.DontRequireReceiver);
+        }
+    }
+    /// <summary>
+    /// Shows the result: the level's title, its stars (saved, best kept), the gold won, then the
+    /// share or Next button; the first win of a level that a guide speaks of starts that guide.
+    /// </summary>
+    IEnumerator BeVictoryDisplay()
+    {
+        int level = SceneManager.ins.level;
+        // One star is lost for each rebirth, down to one.
+        int stars = Mathf.Clamp(3 - SceneManager.ins.useReborn, 1, 3);
+        IfFirstWin = MainUI.ins.GetLevelStar(level) == 0;
+        string guide = IfFirstWin ? MainUI.ins.GetLevelGuide(level) : null;
+        MainUI.ins.WinLevel(level, stars);
+
+        textResult.SetActive(true);
+        t_title.text = GetTitleName();
+        for (int i = 0; i < victoryTexts.Length; i++)
+        {
+            victoryTexts[i].s_Right.SetActive(i < stars);
+            victoryTexts[i].s_Wrong_R.SetActive(i >= stars);
+            victoryTexts[i].s_Wrong_L.SetActive(i >= stars);
+        }
+        t_Gold.SetActive(true);
+        string gold = MainUI.winGold.ToString();
+        for (int i = 0; i < t_GoldCount.Length; i++)
+        {
+            t_GoldCount[i].gameObject.SetActive(i < gold.Length);
+            t_GoldCount[i].SetSprite(i < gold.Length ? "Num" + gold[i] : "");
+        }
+        achieveBottom.SetActive(true);
+        ButtonShare();
+        yield return 0;
+
+        if (guide != null)
+        {
+            StartCoroutine(guide);
         }
     }
     IEnumerator ShareDone()

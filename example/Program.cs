@@ -1,0 +1,163 @@
+// The start: the host's part of the engine. Builds scene "main", runs frames so the game boots and
+// shows its landing screen, then reads input lines (see README.md) and prints what changed.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+public static class Program
+{
+	public static void Main(string[] args)
+	{
+		Application.persistentDataPath = Path.GetFullPath("data");
+		for (int i = 0; i + 1 < args.Length; i += 2)
+		{
+			switch (args[i])
+			{
+				case "--channel": Scenes.channel = (ChannelType)Enum.Parse(typeof(ChannelType), args[i + 1]); break;
+				case "--screen":
+					string[] size = args[i + 1].Split('x');
+					Screen.width = int.Parse(size[0]);
+					Screen.height = int.Parse(size[1]);
+					break;
+				case "--data": Application.persistentDataPath = Path.GetFullPath(args[i + 1]); break;
+			}
+		}
+		Directory.CreateDirectory(Application.persistentDataPath);
+		Scenes.Register();
+		Dictionary<GameObject, string> shown = Snapshot();
+		Engine.LoadScene("main");
+		// The boot prints each frame's changes until the loader has removed itself.
+		while (Engine.objects.Any(o => o.name == "UILoadGame") && Engine.frame < 3600)
+		{
+			Engine.Step();
+			shown = PrintChanges(shown);
+		}
+		Engine.Run(1);
+		shown = PrintChanges(shown);
+		string line;
+		while (!Engine.quit && (line = Console.ReadLine()) != null)
+		{
+			if (line.Trim() == "")
+			{
+				continue;
+			}
+			Console.WriteLine("> " + line);
+			try
+			{
+				Command(line.Trim());
+				Engine.Run(3);
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine("error: " + e.Message);
+			}
+			shown = PrintChanges(shown);
+		}
+	}
+
+	static void Command(string line)
+	{
+		string[] words = line.Split(' ');
+		string rest = line.Substring(words[0].Length).Trim();
+		switch (words[0])
+		{
+			case "wait": Engine.Run(float.Parse(rest)); return;
+			case "gui": Engine.Press(rest); Engine.Step(); return;
+			case "show": Show(rest); return;
+			case "drag": Drag(Find(words[1]), Find(words[2])); return;
+		}
+		Find(words[0]).SendMessage(words[1], words.Length > 2 ? words[2] : null);
+	}
+
+	static GameObject Find(string name)
+	{
+		GameObject found = Engine.Find(name);
+		if (found == null)
+		{
+			throw new ArgumentException("no active object " + name);
+		}
+		return found;
+	}
+
+	// Opens a panel that no line of the game opens, as the scene's own button would.
+	static void Show(string name)
+	{
+		GameObject panel = Engine.objects.LastOrDefault(o => o.name == name);
+		if (panel == null)
+		{
+			throw new ArgumentException("no object " + name);
+		}
+		if (panel.GetComponent<UIPanelAchieve>() != null || panel.GetComponent<UIPanelPartner>() != null || panel.GetComponent<Panel_Draw>() != null
+			|| panel.GetComponent<UISelectLevel>() != null || panel.GetComponent<UICharts>() != null || panel.GetComponent<UIPanelSkill>() != null)
+		{
+			MainUI.instance.ShowPanel(panel);
+		}
+		else
+		{
+			panel.SetActive(true);
+		}
+	}
+
+	// The engine's drag: press, move to the other object, touch it, release.
+	public static void Drag(GameObject dragged, GameObject other)
+	{
+		Camera camera = MainUI.instance.uiCamera.camera;
+		dragged.SendMessage("OnMouseDown", null, SendMessageOptions.DontRequireReceiver);
+		Input.mousePosition = camera.WorldToScreenPoint(other.transform.position);
+		Input.axes["Mouse X"] = other.transform.position.x >= dragged.transform.position.x ? 4 : -4;
+		dragged.SendMessage("OnMouseDrag", null, SendMessageOptions.DontRequireReceiver);
+		Input.axes["Mouse X"] = 0;
+		dragged.SendMessage("OnTriggerEnter", other.collider, SendMessageOptions.DontRequireReceiver);
+		dragged.SendMessage("OnMouseUp", null, SendMessageOptions.DontRequireReceiver);
+	}
+
+	// What the screen shows: each visible object, with its text or sprite.
+	static Dictionary<GameObject, string> Snapshot()
+	{
+		Dictionary<GameObject, string> shown = new Dictionary<GameObject, string>();
+		foreach (GameObject o in Engine.objects.Where(o => o.activeInHierarchy))
+		{
+			tk2dTextMesh text = o.GetComponent<tk2dTextMesh>();
+			tk2dSprite sprite = o.GetComponent<tk2dSprite>();
+			shown[o] = text != null ? ": \"" + text.text + "\"" : sprite != null && sprite.spriteName != null ? " [" + sprite.spriteName + "]" : "";
+		}
+		return shown;
+	}
+
+	static Dictionary<GameObject, string> PrintChanges(Dictionary<GameObject, string> before)
+	{
+		Dictionary<GameObject, string> now = Snapshot();
+		foreach (var o in now)
+		{
+			string was;
+			if (!before.TryGetValue(o.Key, out was))
+			{
+				Console.WriteLine("  + " + Engine.PathOf(o.Key) + o.Value);
+			}
+			else if (was != o.Value)
+			{
+				Console.WriteLine("  " + Engine.PathOf(o.Key) + o.Value);
+			}
+		}
+		foreach (var o in before.Where(o => !now.ContainsKey(o.Key)))
+		{
+			Console.WriteLine("  - " + (o.Key == null ? o.Key.name : Engine.PathOf(o.Key)));
+		}
+		if (timeScale != Time.timeScale)
+		{
+			timeScale = Time.timeScale;
+			Console.WriteLine("  time scale " + timeScale);
+		}
+		foreach (string label in Engine.labels.Except(guiShown))
+		{
+			Console.WriteLine("  gui: " + label);
+		}
+		guiShown = Engine.labels.ToList();
+		return now;
+	}
+
+	static List<string> guiShown = new List<string>();
+	static float timeScale = 1;
+}

@@ -1,0 +1,48 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Test helper: boots the game through the start's own scene builders on fresh saved data.
+public static class Host
+{
+	public static void Boot(ChannelType channel = ChannelType.Egame, string data = null)
+	{
+		Engine.Reset();
+		MainUI.isClick = true;
+		Store.answerPaid = false;
+		Application.persistentDataPath = data ?? Directory.CreateTempSubdirectory().FullName;
+		Scenes.channel = channel;
+		Scenes.Register();
+		Engine.LoadScene("main");
+		while (Engine.objects.Any(o => o.name == "UILoadGame"))
+		{
+			Engine.Step();
+		}
+		Engine.Run(0.5f);
+	}
+
+	public static GameObject Find(string name)
+	{
+		return Engine.Find(name);
+	}
+
+	// A tap: the message goes to the active object, then frames run.
+	public static void Send(string name, string message, object value = null, float seconds = 1)
+	{
+		Find(name).SendMessage(message, value);
+		Engine.Run(seconds);
+	}
+
+	public static T Get<T>(string name) where T : Component
+	{
+		return Engine.objects.Last(o => o.name == name || Engine.PathOf(o).EndsWith("/" + name)).GetComponent<T>();
+	}
+
+	public static string Text(string name)
+	{
+		return Get<tk2dTextMesh>(name).text;
+	}
+}
