@@ -113,37 +113,49 @@ public static class Program
 		dragged.SendMessage("OnMouseUp", null, SendMessageOptions.DontRequireReceiver);
 	}
 
-	// What the screen shows: each visible object, with its text or sprite.
+	// What the screen shows: each object, "v" visible or "h" hidden, "1" or "0" its own active flag,
+	// then its text or sprite.
 	static Dictionary<GameObject, string> Snapshot()
 	{
 		Dictionary<GameObject, string> shown = new Dictionary<GameObject, string>();
-		foreach (GameObject o in Engine.objects.Where(o => o.activeInHierarchy))
+		foreach (GameObject o in Engine.objects)
 		{
 			tk2dTextMesh text = o.GetComponent<tk2dTextMesh>();
 			tk2dSprite sprite = o.GetComponent<tk2dSprite>();
-			shown[o] = text != null ? ": \"" + text.text + "\"" : sprite != null && sprite.spriteName != null ? " [" + sprite.spriteName + "]" : "";
+			shown[o] = (o.activeInHierarchy ? "v" : "h") + (o.activeSelf ? "1" : "0")
+				+ (text != null ? ": \"" + text.text + "\"" : sprite != null && sprite.spriteName != null ? " [" + sprite.spriteName + "]" : "");
 		}
 		return shown;
 	}
 
+	// Prints the top of each subtree shown or hidden, objects switched on or off themselves, and
+	// changed texts and sprites; a new scene prints its first two levels.
 	static Dictionary<GameObject, string> PrintChanges(Dictionary<GameObject, string> before)
 	{
 		Dictionary<GameObject, string> now = Snapshot();
 		foreach (var o in now)
 		{
 			string was;
-			if (!before.TryGetValue(o.Key, out was))
+			before.TryGetValue(o.Key, out was);
+			bool visible = o.Value[0] == 'v', wasVisible = was != null && was[0] == 'v', toggled = was != null && was[1] != o.Value[1];
+			string value = o.Value.Substring(2);
+			GameObject parent = Parent(o.Key);
+			if (visible && !wasVisible && (value != "" || toggled || parent == null || was == null && Parent(parent) == null))
 			{
-				Console.WriteLine("  + " + Engine.PathOf(o.Key) + o.Value);
+				Console.WriteLine("  + " + Engine.PathOf(o.Key) + value);
 			}
-			else if (was != o.Value)
+			else if (!visible && wasVisible && (toggled || parent == null || now[parent][0] == 'v'))
 			{
-				Console.WriteLine("  " + Engine.PathOf(o.Key) + o.Value);
+				Console.WriteLine("  - " + Engine.PathOf(o.Key));
+			}
+			else if (visible && wasVisible && was != o.Value)
+			{
+				Console.WriteLine("  " + Engine.PathOf(o.Key) + value);
 			}
 		}
-		foreach (var o in before.Where(o => !now.ContainsKey(o.Key)))
+		foreach (var o in before.Where(o => o.Value[0] == 'v' && !now.ContainsKey(o.Key) && (Parent(o.Key) is null || now.ContainsKey(Parent(o.Key)))))
 		{
-			Console.WriteLine("  - " + (o.Key == null ? o.Key.name : Engine.PathOf(o.Key)));
+			Console.WriteLine("  - " + o.Key.name);
 		}
 		if (timeScale != Time.timeScale)
 		{
@@ -156,6 +168,11 @@ public static class Program
 		}
 		guiShown = Engine.labels.ToList();
 		return now;
+	}
+
+	static GameObject Parent(GameObject o)
+	{
+		return ReferenceEquals(o.transform.parent, null) ? null : o.transform.parent.gameObject;
 	}
 
 	static List<string> guiShown = new List<string>();

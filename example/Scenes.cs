@@ -160,6 +160,7 @@ public static class Scenes
 		UIPanelPartner partners = BuildPartners(m);
 		Fill(m);
 		m.b_Return.gameObject.AddComponent<ButtonReturn>();
+		m.uiSetting.panel_Help.AddComponent<UIHelp>();
 		Hide(m.uiLanding.componyeInFo, m.uiSetting.panel_About, m.uiSetting.panel_Help, m.uIPanelAchieve.tips_Reward, draw.tips_Lack,
 			m.playerSelect.panel_EndLess, m.discountShow);
 		m.uiSetting.b_Sound.localPosition = new Vector3(0, -1, 0);

@@ -87,10 +87,18 @@ namespace UnityEngine
 			for (int i = Mathf.RoundToInt(seconds * 60); i > 0 && !quit; i--) Step();
 		}
 
-		// One frame: Start, Update, coroutines and Invoke, OnGUI, end of frame, destroys and loads.
+		// One frame: a level load, Start, Update, coroutines and Invoke, OnGUI, end of frame, destroys, additive loads.
 		public static void Step()
 		{
 			frame++;
+			// A level asked for in the last frame, or by the host between frames, is swapped in first.
+			if (levelToLoad != null)
+			{
+				string name = levelToLoad;
+				levelToLoad = null;
+				foreach (GameObject go in objects.Where(o => o.transform.parent == null && !o.keepOnLoad).ToArray()) Remove(go);
+				Build(scenes[name]);
+			}
 			Time.deltaTime = Time.unscaledDeltaTime * Time.timeScale;
 			foreach (MonoBehaviour mb in Behaviours())
 				if (!mb.started && mb.awoken) { mb.started = true; Call(mb, "Start", null, false); }
@@ -109,13 +117,6 @@ namespace UnityEngine
 			foreach (Coroutine co in coroutines.ToArray()) if (co.wait is WaitForEndOfFrame) Advance(co);
 			foreach (GameObject go in destroying.ToArray()) Remove(go);
 			destroying.Clear();
-			if (levelToLoad != null)
-			{
-				string name = levelToLoad;
-				levelToLoad = null;
-				foreach (GameObject go in objects.Where(o => o.transform.parent == null && !o.keepOnLoad).ToArray()) Remove(go);
-				Build(scenes[name]);
-			}
 			foreach (AsyncOperation op in loading.ToArray())
 			{
 				op.progress = Math.Min(0.9f, op.progress + 0.05f);
