@@ -100,7 +100,7 @@ public static class Program
 		}
 	}
 
-	// The engine's drag: press, move to the other object, touch it, release.
+	// The engine's drag: press, move toward the other object, touch it if reached, release.
 	public static void Drag(GameObject dragged, GameObject other)
 	{
 		Camera camera = MainUI.instance.uiCamera.camera;
@@ -109,7 +109,11 @@ public static class Program
 		Input.axes["Mouse X"] = other.transform.position.x >= dragged.transform.position.x ? 4 : -4;
 		dragged.SendMessage("OnMouseDrag", null, SendMessageOptions.DontRequireReceiver);
 		Input.axes["Mouse X"] = 0;
-		dragged.SendMessage("OnTriggerEnter", other.collider, SendMessageOptions.DontRequireReceiver);
+		// The trigger fires only where the dragged object has reached the other.
+		if ((dragged.transform.position - other.transform.position).magnitude < 0.5f)
+		{
+			dragged.SendMessage("OnTriggerEnter", other.collider, SendMessageOptions.DontRequireReceiver);
+		}
 		dragged.SendMessage("OnMouseUp", null, SendMessageOptions.DontRequireReceiver);
 	}
 
