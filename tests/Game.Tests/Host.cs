@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -8,7 +9,7 @@ using Xunit;
 // Test helper: boots the game through the start's own scene builders on fresh saved data.
 public static class Host
 {
-	public static void Boot(ChannelType channel = ChannelType.Egame, string data = null)
+	public static void Boot(ChannelType channel = ChannelType.Egame, string data = null, Action eachFrame = null)
 	{
 		Engine.Reset();
 		MainUI.isClick = true;
@@ -20,13 +21,29 @@ public static class Host
 		while (Engine.objects.Any(o => o.name == "UILoadGame"))
 		{
 			Engine.Step();
+			eachFrame?.Invoke();
 		}
 		Engine.Run(0.5f);
+	}
+
+	// Boots, then enters a level (0 for the endless battle) with the first player.
+	public static void Battle(int level)
+	{
+		Boot();
+		MainUI.instance.curLevel = level;
+		MainUI.instance.selectBattleType = level == 0 ? BattleType.EndLess : BattleType.Normal;
+		MainUI.instance.LoadBattle();
+		Engine.Run(2);
 	}
 
 	public static GameObject Find(string name)
 	{
 		return Engine.Find(name);
+	}
+
+	public static bool Shown(string name)
+	{
+		return Find(name) != null;
 	}
 
 	// A tap: the message goes to the active object, then frames run.
@@ -45,4 +62,11 @@ public static class Host
 	{
 		return Get<tk2dTextMesh>(name).text;
 	}
+
+	public static string Sprite(string name)
+	{
+		return Get<tk2dSprite>(name).spriteName;
+	}
+
+	public static SaveData Data { get { return MainUI.instance.data; } }
 }
