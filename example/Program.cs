@@ -109,8 +109,8 @@ public static class Program
 		Input.axes["Mouse X"] = other.transform.position.x >= dragged.transform.position.x ? 4 : -4;
 		dragged.SendMessage("OnMouseDrag", null, SendMessageOptions.DontRequireReceiver);
 		Input.axes["Mouse X"] = 0;
-		// The trigger fires only where the dragged object has reached the other.
-		if ((dragged.transform.position - other.transform.position).magnitude < 0.5f)
+		// The trigger fires only where the dragged object has reached the other's collider.
+		if (other.collider != null && (dragged.transform.position - other.transform.position).magnitude < 0.5f)
 		{
 			dragged.SendMessage("OnTriggerEnter", other.collider, SendMessageOptions.DontRequireReceiver);
 		}
