@@ -74,7 +74,7 @@ namespace UnityEngine
 		// The active object of that name, or whose path ends with the given a/b/c.
 		public static GameObject Find(string nameOrPath)
 		{
-			return objects.LastOrDefault(o => o.activeInHierarchy && (o.name == nameOrPath || PathOf(o).EndsWith("/" + nameOrPath)));
+			return objects.LastOrDefault(o => o.activeInHierarchy && ("/" + PathOf(o)).EndsWith("/" + nameOrPath));
 		}
 
 		public static string PathOf(GameObject go)

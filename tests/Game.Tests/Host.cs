@@ -55,7 +55,7 @@ public static class Host
 
 	public static T Get<T>(string name) where T : Component
 	{
-		return Engine.objects.Last(o => o.name == name || Engine.PathOf(o).EndsWith("/" + name)).GetComponent<T>();
+		return Engine.objects.Last(o => ("/" + Engine.PathOf(o)).EndsWith("/" + name)).GetComponent<T>();
 	}
 
 	public static string Text(string name)
