@@ -30,7 +30,8 @@ public static class Host
 	public static void Battle(int level)
 	{
 		Boot();
-		MainUI.instance.curLevel = level;
+		MainUI.instance.curChapter = (level - 1) / 6;
+		MainUI.instance.curLevel = (level - 1) % 6 + 1;
 		MainUI.instance.selectBattleType = level == 0 ? BattleType.EndLess : BattleType.Normal;
 		MainUI.instance.LoadBattle();
 		Engine.Run(2);
