@@ -71,8 +71,7 @@ namespace UnityEngine
 				return states[name];
 			}
 		}
-		public int samples;
-		public void Sample() { samples++; }
+		public void Sample() { }
 	}
 
 	public enum TextureFormat { RGB24 }

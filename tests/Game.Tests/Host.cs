@@ -14,6 +14,7 @@ public static class Host
 		Engine.Reset();
 		MainUI.isClick = true;
 		Store.answerPaid = false;
+		Store.asked.Clear();
 		Application.persistentDataPath = data ?? Directory.CreateTempSubdirectory().FullName;
 		Scenes.channel = channel;
 		Scenes.Register();

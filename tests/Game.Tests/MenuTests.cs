@@ -22,6 +22,7 @@ public class MenuTests
 	public void LandingPlaysMusicSignsInAndEntersPlayerSelect()
 	{
 		Host.Boot(ChannelType.Mi);
+		Assert.Contains("sign-in: not signed in", Store.asked);
 		Assert.True(MainUI.instance.audio.isPlaying);
 		Host.Send("UILanding", "DisplayInfo");
 		Assert.True(Host.Shown("componyeInFo"));
@@ -39,6 +40,7 @@ public class MenuTests
 		Host.Boot(ChannelType.Egame, folder);
 		MainUI.instance.ChangeSettingInfo("0", "-1");
 		Host.Boot(ChannelType.Egame, folder);
+		Assert.Empty(Store.asked);
 		Assert.False(MainUI.instance.audio.isPlaying);
 		MainUI.instance.isReadyOperate = false;
 		Host.Send("UILanding", "OnMouseDown");
@@ -56,6 +58,8 @@ public class MenuTests
 		MainUI.instance.ShowPanel(Host.Get<UISetting>("uiSetting").gameObject);
 		Engine.Run(1);
 		Assert.True(Host.Shown("button_Moregame"));
+		Host.Send("uiSetting", "CallMoregame");
+		Assert.Contains("more games page", Store.asked);
 		Host.Send("uiSetting", "ChangeMusicStatus");
 		Host.Send("uiSetting", "ChangeSoundStatus");
 		Assert.False(MainUI.instance.audio.isPlaying);
@@ -110,6 +114,7 @@ public class MenuTests
 	{
 		Host.Boot();
 		Host.Send("UIMain", "ConfirmBuyDisCountPackage");
+		Assert.Contains("pay TOOL10: refused", Store.asked);
 		Assert.True(MainUI.instance.isReadyOperate);
 		Assert.Equal(5000, MainUI.instance.GetGoldCount());
 		Assert.True(Host.Shown("discountPackage"));
