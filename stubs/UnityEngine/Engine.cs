@@ -101,18 +101,18 @@ namespace UnityEngine
 			}
 			Time.deltaTime = Time.unscaledDeltaTime * Time.timeScale;
 			foreach (MonoBehaviour mb in Behaviours())
-				if (!mb.started && mb.awoken) { mb.started = true; Call(mb, "Start", null, false); }
-			foreach (MonoBehaviour mb in Behaviours()) if (mb.started) Call(mb, "Update", null, false);
+				if (!mb.started && mb.awoken) { mb.started = true; Call(mb, "Start", null); }
+			foreach (MonoBehaviour mb in Behaviours()) if (mb.started) Call(mb, "Update", null);
 			foreach (Coroutine co in coroutines.ToArray()) if (co.Ready()) Advance(co);
 			foreach (Invocation inv in invokes.ToArray())
 			{
 				inv.time -= Time.deltaTime;
 				if (inv.time > 0) continue;
 				invokes.Remove(inv);
-				if (inv.owner != null) Call(inv.owner, inv.method, null, false);
+				if (inv.owner != null) Call(inv.owner, inv.method, null);
 			}
 			labels.Clear();
-			foreach (MonoBehaviour mb in Behaviours()) Call(mb, "OnGUI", null, false);
+			foreach (MonoBehaviour mb in Behaviours()) Call(mb, "OnGUI", null);
 			pressedLabel = null;
 			foreach (Coroutine co in coroutines.ToArray()) if (co.wait is WaitForEndOfFrame) Advance(co);
 			foreach (GameObject go in destroying.ToArray()) Remove(go);
@@ -161,8 +161,8 @@ namespace UnityEngine
 		internal static void Enable(Component c)
 		{
 			if (!(c is MonoBehaviour mb) || !c.gameObject.activeInHierarchy) return;
-			if (!mb.awoken) { mb.awoken = true; Call(mb, "Awake", null, false); }
-			if (c.gameObject.activeInHierarchy) Call(mb, "OnEnable", null, false);
+			if (!mb.awoken) { mb.awoken = true; Call(mb, "Awake", null); }
+			if (c.gameObject.activeInHierarchy) Call(mb, "OnEnable", null);
 		}
 
 		// A deactivated object's behaviours get OnDisable and their coroutines stop.
@@ -172,7 +172,7 @@ namespace UnityEngine
 				if (c is MonoBehaviour mb && mb.awoken)
 				{
 					coroutines.ForEach(co => co.done |= co.owner == mb);
-					Call(mb, "OnDisable", null, false);
+					Call(mb, "OnDisable", null);
 				}
 			foreach (Transform child in go.transform.children.ToArray())
 				if (child.gameObject.activeSelf) DisableTree(child.gameObject);
@@ -204,7 +204,7 @@ namespace UnityEngine
 		}
 
 		// Calls a method by name on a behaviour; one that returns IEnumerator is started as a coroutine.
-		internal static bool Call(MonoBehaviour mb, string name, object value, bool withValue)
+		internal static bool Call(MonoBehaviour mb, string name, object value)
 		{
 			MethodInfo m = Method(mb.GetType(), name, value);
 			if (m == null) return false;

@@ -97,7 +97,7 @@ namespace UnityEngine
 			bool received = false;
 			if (activeInHierarchy)
 				foreach (Component c in components.ToArray())
-					if (c is MonoBehaviour mb && Engine.Call(mb, methodName, value, true)) received = true;
+					if (c is MonoBehaviour mb && Engine.Call(mb, methodName, value)) received = true;
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
 		}
