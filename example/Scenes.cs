@@ -122,8 +122,9 @@ public static class Scenes
 		Fill(m.uiLanding);
 		m.uIUpper = Child(m, "UIUpper").AddComponent<UIUpper>();
 		m.uIUpper.gameObject.AddComponent<tk2dCameraAnchor>();
-		m.uIUpper.gameObject.AddComponent<UIPos>().yPos = 4;
-		m.uIUpper.GetComponent<UIPos>().incPos = 2;
+		UIPos upperPos = m.uIUpper.gameObject.AddComponent<UIPos>();
+		upperPos.yPos = 4;
+		upperPos.incPos = 2;
 		m.uIUpper.uiPlayerSelect = m.playerSelect;
 		Fill(m.uIUpper);
 		m.uiSelectLevel = Child(m, "UISelectLevel").AddComponent<UISelectLevel>();
