@@ -26,7 +26,7 @@ public static class Program
 		}
 		Directory.CreateDirectory(Application.persistentDataPath);
 		Scenes.Register();
-		Dictionary<GameObject, string> shown = Snapshot();
+		shown = Snapshot();
 		Engine.LoadScene("main");
 		// The boot prints each frame's changes until the loader has removed itself.
 		while (Engine.objects.Any(o => o.name == "UILoadGame") && Engine.frame < 3600)
@@ -34,8 +34,7 @@ public static class Program
 			Engine.Step();
 			shown = PrintChanges(shown);
 		}
-		Engine.Run(1);
-		shown = PrintChanges(shown);
+		Frames(1);
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null)
 		{
@@ -47,7 +46,7 @@ public static class Program
 			try
 			{
 				Command(line.Trim());
-				Engine.Run(3);
+				Frames(3);
 			}
 			catch (Exception e)
 			{
@@ -63,12 +62,28 @@ public static class Program
 		string rest = line.Substring(words[0].Length).Trim();
 		switch (words[0])
 		{
-			case "wait": Engine.Run(float.Parse(rest)); return;
+			case "wait": Frames(float.Parse(rest)); return;
+			case "look": Look(Find(rest).transform); return;
 			case "gui": Engine.Press(rest); Engine.Step(); return;
 			case "show": Show(rest); return;
 			case "drag": Drag(Find(words[1]), Find(words[2])); return;
 		}
-		Find(words[0]).SendMessage(words[1], words.Length > 2 ? words[2] : null);
+		Engine.Tap(Find(words[0]), words[1], words.Length > 2 ? words[2] : null);
+	}
+
+	// Runs frames, printing each frame's changes, so what shows and hides within them is seen.
+	static void Frames(float seconds)
+	{
+		for (int i = Mathf.RoundToInt(seconds * 60); i > 0 && !Engine.quit; i--)
+		{
+			Engine.Step();
+			shown = PrintChanges(shown);
+		}
+	}
+
+	static void Look(Transform t)
+	{
+		Console.WriteLine("  " + Engine.PathOf(t.gameObject) + " position " + t.localPosition + " rotation " + t.localRotation.eulerAngles + " scale " + t.localScale);
 	}
 
 	static GameObject Find(string name)
@@ -179,6 +194,7 @@ public static class Program
 		return ReferenceEquals(o.transform.parent, null) ? null : o.transform.parent.gameObject;
 	}
 
+	static Dictionary<GameObject, string> shown;
 	static List<string> guiShown = new List<string>();
 	static float timeScale = 1;
 }

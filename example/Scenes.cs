@@ -161,7 +161,11 @@ public static class Scenes
 		UIPanelPartner partners = BuildPartners(m);
 		Fill(m);
 		m.b_Return.gameObject.AddComponent<ButtonReturn>();
-		m.uiSetting.panel_Help.AddComponent<UIHelp>();
+		// The info panels and tips close as panel_Help does.
+		foreach (GameObject info in new[] { m.uiSetting.panel_Help, m.uiSetting.panel_About, m.uiLanding.componyeInFo, m.uIPanelAchieve.tips_Reward, draw.tips_Lack })
+		{
+			info.AddComponent<UIHelp>();
+		}
 		Hide(m.uiLanding.componyeInFo, m.uiSetting.panel_About, m.uiSetting.panel_Help, m.uIPanelAchieve.tips_Reward, draw.tips_Lack,
 			m.playerSelect.panel_EndLess, m.discountShow);
 		m.uiSetting.b_Sound.localPosition = new Vector3(0, -1, 0);
@@ -222,7 +226,7 @@ public static class Scenes
 		Add<FrameCount>(b, "FrameCount");
 		Child(b, "Coin").AddComponent<GoldDrop>();
 		Child(b, "FallenCoin").AddComponent<GoldDrop>().transform.localPosition = new Vector3(0, -11, 0);
-		Hide(v.fire_Effect, v.buttonNext, v.buttonReturn, v.buttonShare, v.t_Gold, v.t_ShareReward, v.tips_ShareReward, v.achieve, v.endEffect);
+		Hide(v.fire_Effect, v.buttonNext, v.buttonShare, v.t_Gold, v.t_ShareReward, v.tips_ShareReward, v.achieve, v.endEffect);
 		Hide(b.victory, b.reBorn, b.endLessVictory, b.pause, b.bossBloodBar, b.bossBloodBar_1, b.bossBloodBar_2, shell, lose);
 
 		SceneManager scene = new GameObject("SceneManager").AddComponent<SceneManager>();

@@ -71,6 +71,14 @@ namespace UnityEngine
 
 		public static void Press(string label) { pressedLabel = label; }
 
+		// A tap: the message goes to the object, or up to the nearest parent that takes it.
+		public static void Tap(GameObject go, string message, object value)
+		{
+			for (Transform t = go.transform; t != null; t = t.parent)
+				if (t.gameObject.components.OfType<MonoBehaviour>().Any(mb => Method(mb.GetType(), message, value) != null)) { go = t.gameObject; break; }
+			go.SendMessage(message, value);
+		}
+
 		// The active object of that name, or whose path ends with the given a/b/c.
 		public static GameObject Find(string nameOrPath)
 		{
@@ -229,7 +237,8 @@ namespace UnityEngine
 			return found.FirstOrDefault(m => m.GetParameters().Length == wanted) ?? found.FirstOrDefault();
 		}
 
-		// A string from the host is read as the parameter's type.
+		// A string from the host is read as the parameter's type; never as a bool, which only a
+		// stand-in answers (a purchase paid), so a typed line cannot deliver it.
 		internal static object Invoke(MonoBehaviour mb, MethodInfo m, object value)
 		{
 			ParameterInfo[] ps = m.GetParameters();
@@ -237,6 +246,7 @@ namespace UnityEngine
 			if (ps.Length == 1)
 			{
 				Type t = ps[0].ParameterType;
+				if (value is string && t == typeof(bool)) throw new ArgumentException(m.Name + " takes only a stand-in's answer");
 				args[0] = value is string s && t != typeof(string)
 					? (t.IsEnum ? Enum.Parse(t, s) : Convert.ChangeType(s, t, CultureInfo.InvariantCulture)) : value;
 			}

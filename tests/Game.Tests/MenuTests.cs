@@ -113,6 +113,7 @@ public class MenuTests
 	public void DiscountPackageIsGrantedOnlyWhenPaid()
 	{
 		Host.Boot();
+		Assert.Throws<System.ArgumentException>(() => Engine.Tap(Host.Find("UIMain"), "BuyDisCountPackageFinish", "True"));
 		Host.Send("UIMain", "ConfirmBuyDisCountPackage");
 		Assert.Contains("pay TOOL10: refused", Store.asked);
 		Assert.True(MainUI.instance.isReadyOperate);
