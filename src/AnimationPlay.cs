@@ -16,7 +16,8 @@ public class AnimationPlay : MonoBehaviour
 	{
 		Animation animation = GetComponent<Animation> ();
 		_currState = animation [clip.name];
-		for (_currState.time = 0; _currState.time < clip.length; _currState.time += 1f / 60f) {
+		for (_currState.time = 0; _currState.time < clip.length; _currState.time += 1f / 60f)
+		{
 			animation.Sample ();
 			yield return 0;
 		}

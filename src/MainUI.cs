@@ -63,10 +63,42 @@ public class MainUI : MonoBehaviour
 	public ChannelType tChannelType;
 	public SaveData data;
 
-	//当前显示的界面, and the one to go back to
-	public GameObject currentPanel;
-	public GameObject lastActiveObject;
-	public GameObject selectPanel { get { return currentPanel; } set { currentPanel = value; } }
+	//当前显示的界面, and the way back: the panels it was reached through, the last one first back
+	GameObject panel;
+	List<GameObject> way = new List<GameObject>();
+	// Showing a panel that is on the way back goes back to it; another one is reached from this one.
+	public GameObject currentPanel
+	{
+		get { return panel; }
+		set
+		{
+			int i = way.IndexOf(value);
+			if (i >= 0)
+			{
+				way.RemoveRange(i, way.Count - i);
+			}
+			else if (panel != null && value != null && value != panel)
+			{
+				way.Add(panel);
+			}
+			panel = value;
+		}
+	}
+	// The panel Return goes to, null for the landing screen; set to the panel shown, Return leads to the landing.
+	public GameObject lastActiveObject
+	{
+		get { return way.Count > 0 ? way[way.Count - 1] : null; }
+		set
+		{
+			way.Clear();
+			if (value != panel)
+			{
+				way.Add(value);
+			}
+		}
+	}
+	// On the landing screen no panel is shown, and the landing is what a new panel hides.
+	public GameObject selectPanel { get { return currentPanel != null ? currentPanel : UIMainManager.Instance.uiLanding.gameObject; } set { currentPanel = value; } }
 	public GameObject nowSelect { get { return currentPanel; } set { currentPanel = value; } }
 	public GameObject activeObject { get { return currentPanel; } set { currentPanel = value; } }
 	public bool isPanelOpen { get { return currentPanel != null; } }
@@ -129,6 +161,7 @@ public class MainUI : MonoBehaviour
 	// 存档, then the top bar shows the new counts
 	void Save()
 	{
+		UpdateProgress();
 		using (FileStream file = File.Create(SavePath))
 		{
 			new XmlSerializer(typeof(SaveData)).Serialize(file, data);
@@ -136,6 +169,23 @@ public class MainUI : MonoBehaviour
 		if (UIMainManager.Instance != null)
 		{
 			UIMainManager.Instance.uIUpper.GoldDisplay();
+		}
+	}
+
+	// 成就进度: the stars won and the players owned; Ready once the target is reached
+	void UpdateProgress()
+	{
+		Progress(2, GetTotalStarCount());
+		Progress(3, System.Array.FindAll(data.players, owned => owned).Length);
+	}
+
+	void Progress(int id, int value)
+	{
+		AchievementPro achievement = data.achievements.Find(a => a.id == id);
+		achievement.currentValue = Mathf.Clamp(value, 0, achievement.targetValue);
+		if (achievement.status == AchievementStatus.Underway && value >= achievement.targetValue)
+		{
+			achievement.status = AchievementStatus.Ready;
 		}
 	}
 
@@ -184,6 +234,7 @@ public class MainUI : MonoBehaviour
 	{
 		data.achievements.Find(a => a.id == id).status = AchievementStatus.Received;
 		Save();
+		UIPanelAchieve.instance.OnEnable();
 	}
 
 	public void BuyThings(ShopItemType shopItemType)
@@ -350,26 +401,23 @@ public class MainUI : MonoBehaviour
 	}
 
 	#region 界面
-	public void ShowPanel(GameObject panel)
+	public void ShowPanel(GameObject shown)
 	{
 		if (currentPanel != null)
 		{
-			lastActiveObject = currentPanel;
 			currentPanel.SetActive(false);
 		}
-		panel.SetActive(true);
-		currentPanel = panel;
+		shown.SetActive(true);
+		currentPanel = shown;
 	}
 
-	// 返回上一个界面; a panel that is its own way back returns to the landing screen
+	// 返回上一个界面, or to the landing screen at the start of the way
 	public void ReturnPanel()
 	{
-		GameObject landing = UIMainManager.Instance.uiLanding.gameObject;
-		GameObject back = lastActiveObject != currentPanel ? lastActiveObject : landing;
+		GameObject back = lastActiveObject != null ? lastActiveObject : UIMainManager.Instance.uiLanding.gameObject;
 		currentPanel.SetActive(false);
 		back.SetActive(true);
-		currentPanel = back == landing ? null : back;
-		lastActiveObject = currentPanel;
+		currentPanel = lastActiveObject;
 	}
 
 	public void FailToShop()
@@ -389,6 +437,7 @@ public class MainUI : MonoBehaviour
 	IEnumerator LoadingBattle()
 	{
 		loadingBattle.SetActive(true);
+		audio.Stop();
 		Application.LoadLevel("Battle");
 		for (int i = 0; i < 90; i++)
 		{
@@ -406,6 +455,10 @@ public class MainUI : MonoBehaviour
 	{
 		Time.timeScale = 1;
 		Application.LoadLevel("UIMain");
+		if (bgm)
+		{
+			audio.Play();
+		}
 		yield return 0;
 		UIMainManager manager = UIMainManager.Instance;
 		currentPanel = null;

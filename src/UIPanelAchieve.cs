@@ -20,7 +20,7 @@ public class UIPanelAchieve : MonoBehaviour
 		instance = this;
 	}
 
-	void OnEnable()
+	public void OnEnable()
 	{
 		for (int i = 0; i < items.Length; i++)
 		{

@@ -30,6 +30,7 @@ public class UIPanelPartner : MonoBehaviour
 			formations[i].InitFormation();
 		}
 		UpdateFormatDesc();
+		GetCurPartner();
 	}
 
 	//转动时按钮不可用

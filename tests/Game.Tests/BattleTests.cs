@@ -19,6 +19,7 @@ public class BattleTests
 		Assert.Equal("7", Host.Text("drumCount"));
 		Assert.Equal("3", Host.Text("shieldCount"));
 		Assert.True(SceneManager.instance.audio.isPlaying);
+		Assert.False(MainUI.instance.audio.isPlaying);
 		Assert.Null(Host.Sprite("s_Score"));
 	}
 
@@ -56,6 +57,7 @@ public class BattleTests
 		Assert.Contains("FailLevel 4", Umeng.GA.events);
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(Host.Shown("UISelectLevel"));
+		Assert.True(MainUI.instance.audio.isPlaying);
 	}
 
 	[Fact]

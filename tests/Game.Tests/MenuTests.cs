@@ -29,7 +29,6 @@ public class MenuTests
 		Host.Send("UILanding", "OnMouseDown");
 		Assert.False(Host.Shown("UILanding"));
 		Assert.Same(Host.Find("UIPlayerSelect"), MainUI.instance.currentPanel);
-		Assert.Same(Host.Find("UIPlayerSelect"), MainUI.instance.lastActiveObject);
 		Assert.True(MainUI.instance.isPanelOpen);
 	}
 
@@ -78,6 +77,11 @@ public class MenuTests
 	public void TopBarShowsWanAndTurnsToTheShop()
 	{
 		Host.Boot();
+		Host.Send("UIUpper", "TurnToShop");
+		Assert.False(Host.Shown("UILanding"));
+		Host.Send("b_Return", "ReturnBack");
+		Assert.True(Host.Shown("UILanding"));
+		Assert.True(MainUI.instance.needPause);
 		Host.Send("UILanding", "OnMouseDown");
 		Host.Data.goods[0] = 1234567;
 		MainUI.instance.BuyThings(ShopItemType.Gold);
@@ -85,13 +89,32 @@ public class MenuTests
 		Assert.Equal("125万", Host.Text("UIUpper/goldCount"));
 		Assert.Equal("999999", Host.Text("UIUpper/scoreCount"));
 		Assert.Equal("1254", Host.Text("skillPoint"));
+		MainUI.instance.ShowPanel(Host.Get<UISelectLevel>("UISelectLevel").gameObject);
 		Host.Send("UIUpper", "TurnToShop");
 		Assert.True(Host.Shown("uiPanelShop"));
-		Assert.False(Host.Shown("UIPlayerSelect"));
+		Assert.False(Host.Shown("UISelectLevel"));
+		foreach (string back in new[] { "UISelectLevel", "UIPlayerSelect", "UILanding" })
+		{
+			Host.Send("b_Return", "ReturnBack");
+			Assert.True(Host.Shown(back));
+		}
+	}
+
+	[Fact]
+	public void ReturnGoesBackTheWayThePanelsWereOpened()
+	{
+		Host.Boot();
+		MainUI.instance.ShowPanel(Host.Get<UIPanelAchieve>("UIPanelAchieve").gameObject);
+		Host.Send("b_Return", "ReturnBack");
+		Assert.False(Host.Shown("UIPanelAchieve"));
+		Assert.True(Host.Shown("UILanding"));
+		Host.Send("UILanding", "OnMouseDown");
+		MainUI.instance.ShowPanel(Host.Get<UISelectLevel>("UISelectLevel").gameObject);
+		MainUI.instance.ShowPanel(Host.Get<UIPanelSkill>("uiPanelSkill").gameObject);
+		Host.Send("b_Return", "ReturnBack");
+		Assert.True(Host.Shown("UISelectLevel"));
 		Host.Send("b_Return", "ReturnBack");
 		Assert.True(Host.Shown("UIPlayerSelect"));
-		Host.Send("b_Return", "ReturnBack");
-		Assert.True(Host.Shown("UILanding"));
 	}
 
 	[Fact]
@@ -106,7 +129,16 @@ public class MenuTests
 		Assert.Equal("x1000", Host.Text("t_Reward"));
 		Assert.Equal(6000, MainUI.instance.GetGoldCount());
 		Assert.Equal(AchievementStatus.Received, Host.Data.achievements[0].status);
+		Assert.Equal("IsReceived", Host.Text("AchieveItem0/progress"));
+		Assert.False(Host.Shown("AchieveItem0/b_Receive"));
 		Assert.True(MainUI.instance.isClickable);
+
+		Host.Data.stars[5] = 9;
+		Host.Data.players[1] = true;
+		MainUI.instance.WinLevel(1, 1);
+		Assert.Equal(AchievementStatus.Ready, Host.Data.achievements[1].status);
+		Assert.Equal(2, Host.Data.achievements[2].currentValue);
+		Assert.Equal(AchievementStatus.Underway, Host.Data.achievements[2].status);
 	}
 
 	[Fact]

@@ -16,6 +16,7 @@ public class PartnerTests
 	public void RingTurnsAQuarterWithButtonsOffAndShowsTheFrontPartner()
 	{
 		ShowPartners();
+		Assert.Equal("Partner_One", Host.Sprite("s_CurPartner"));
 		Host.Find("selectPartner").SendMessage("RotateNext", 1);
 		Engine.Step();
 		Assert.False(Host.Shown("UIPanelPartner/button0"));
