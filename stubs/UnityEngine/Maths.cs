@@ -63,7 +63,7 @@ namespace UnityEngine
 		static float Wrap(double a)
 		{
 			a = Math.Round(a, 4) % 360;
-			return (float)(a < 0 ? a + 360 : a);
+			return (float)(a < 0 ? a + 360 : a + 0); // + 0 turns -0 into 0
 		}
 
 		public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
