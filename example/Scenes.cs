@@ -161,13 +161,14 @@ public static class Scenes
 		UIPanelPartner partners = BuildPartners(m);
 		Fill(m);
 		m.b_Return.gameObject.AddComponent<ButtonReturn>();
-		// The info panels and tips close as panel_Help does.
-		foreach (GameObject info in new[] { m.uiSetting.panel_Help, m.uiSetting.panel_About, m.uiLanding.componyeInFo, m.uIPanelAchieve.tips_Reward, draw.tips_Lack })
+		// The info panels and tips start hidden and close as panel_Help does.
+		GameObject[] infos = { m.uiSetting.panel_Help, m.uiSetting.panel_About, m.uiLanding.componyeInFo, m.uIPanelAchieve.tips_Reward, draw.tips_Lack };
+		foreach (GameObject info in infos)
 		{
 			info.AddComponent<UIHelp>();
 		}
-		Hide(m.uiLanding.componyeInFo, m.uiSetting.panel_About, m.uiSetting.panel_Help, m.uIPanelAchieve.tips_Reward, draw.tips_Lack,
-			m.playerSelect.panel_EndLess, m.discountShow);
+		Hide(infos);
+		Hide(m.playerSelect.panel_EndLess, m.discountShow);
 		m.uiSetting.b_Sound.localPosition = new Vector3(0, -1, 0);
 		m.uiSetting.x_On = 0.5f;
 		m.uiSetting.x_Off = -0.5f;
