@@ -70,6 +70,11 @@ public class UISelectPartner : MonoBehaviour
 	}
 	void OnMouseDrag()
 	{
+		// No step is taken, nor movement counted, during DragOff's half-second pause.
+		if(!canMove)
+		{
+			return;
+		}
 		// Touch deltas are in pixels and mouse axis values are much smaller, which is why the
 		// thresholds are 20 and 3.
 		if(Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
@@ -103,6 +108,17 @@ public class UISelectPartner : MonoBehaviour
 				RotateNext(-1);
 			}
 		}
+	}
+	
+	// Closing the panel stops a turn or a drag's pause part way, so their locks are let go here.
+	void OnDisable()
+	{
+		if(isRota)
+		{
+			isRota = false;
+			MainUI.GetInstance().needPause = true;
+		}
+		canMove = true;
 	}
 	
 	IEnumerator DragOff()

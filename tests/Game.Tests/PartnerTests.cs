@@ -15,7 +15,7 @@ public class PartnerTests
 	[Fact]
 	public void RingTurnsAQuarterWithButtonsOffAndShowsTheFrontPartner()
 	{
-		ShowPartners();
+		UIPanelPartner panel = ShowPartners();
 		Assert.Equal("Partner_One", Host.Sprite("s_CurPartner"));
 		Host.Find("selectPartner").SendMessage("RotateNext", 1);
 		Engine.Step();
@@ -30,6 +30,15 @@ public class PartnerTests
 		Host.Send("selectPartner", "OnMouseDrag");
 		Input.axes["Mouse X"] = 0;
 		Assert.Equal("Partner_One", Host.Sprite("s_CurPartner"));
+
+		// Closed in the middle of a turn, the ring lets go of its locks and turns again when reopened.
+		Host.Find("selectPartner").SendMessage("RotateNext", 1);
+		Engine.Step();
+		MainUI.instance.ReturnPanel();
+		Assert.True(MainUI.instance.needPause);
+		MainUI.instance.ShowPanel(panel.gameObject);
+		Host.Send("selectPartner", "RotateNext", 1);
+		Assert.Equal("Partner_Two", Host.Sprite("s_CurPartner"));
 	}
 
 	[Fact]
