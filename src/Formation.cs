@@ -18,7 +18,7 @@ public class Formation : MonoBehaviour
 	#region Functions
 	public void InitFormation()
 	{
-		int playerIndex = MainUI.Instance.GetEffectPlayer();
+		int playerIndex = MainUI.instance.GetEffectPlayer();
 		// Exactly one of five player objects stays active; any other index hides them all.
 		for(int i=0;i<5;i++)
 		{

@@ -19,7 +19,7 @@ public class Lose : MonoBehaviour
 	{
 		// Restore normal speed before loading, or the new battle starts frozen.
 		Time.timeScale = 1f;
-		MainUI.Ins.LoadBattle();
+		MainUI.instance.LoadBattle();
 	}
 
 	public tk2dTextMesh textScore;

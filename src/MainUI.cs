@@ -11,10 +11,6 @@ using System.Xml.Serialization;
 public class MainUI : MonoBehaviour
 {
 	public static MainUI instance;
-	public static MainUI Instance { get { return instance; } }
-	public static MainUI Ins { get { return instance; } }
-	public static MainUI ins { get { return instance; } }
-	public static MainUI GetInstance() { return instance; }
 
 	#region 数据表: 新玩家、价格与奖励
 	// 金币、技能、鸡腿、护盾 (the order of SaveData.goods)

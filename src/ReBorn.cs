@@ -12,17 +12,17 @@ public class ReBorn : MonoBehaviour
 	private IEnumerator ReBornCancel()
 	{
 		// The flag stops repeated calls from running the exit twice during the wait.
-		if (!MainUI.Ins.hasReBorned)
+		if (!MainUI.instance.hasReBorned)
 		{
-			MainUI.Ins.hasReBorned = true;
+			MainUI.instance.hasReBorned = true;
 			for (int i = 0; i < 5; i++)
 			{
 				// Frame waits still advance while timeScale is 0, so this delay runs when paused.
 				yield return 0;
 			}
 			// Cleared before exiting so a later cancel can run again.
-			MainUI.Ins.hasReBorned = false;
-			if (MainUI.Ins.joinType == JoinBattleType.JOIN_NORMAL)
+			MainUI.instance.hasReBorned = false;
+			if (MainUI.instance.joinType == JoinBattleType.JOIN_NORMAL)
 			{
 				UIBattleManager.Ins.ExitGame();
 				base.gameObject.SetActive(false);

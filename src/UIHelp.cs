@@ -9,12 +9,12 @@ public class UIHelp : MonoBehaviour {
 	 /// restores it before hiding.
 	 /// </summary>
 	 IEnumerator ButtonClose(){
-        if(MainUI.Instance.isReadyOperate){
-            MainUI.Instance.isReadyOperate = false;
+        if(MainUI.instance.isReadyOperate){
+            MainUI.instance.isReadyOperate = false;
             SoundManager.Instance.PlaySound(SoundType.ButtonNormal, 1);
             yield return new WaitForSeconds(0.1f);
 
-            MainUI.Instance.isReadyOperate = true;
+            MainUI.instance.isReadyOperate = true;
             this.gameObject.SetActive(false);
         }
         

@@ -10,14 +10,14 @@ public class UILanding : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         //如果有音效则播放 背景音乐
-        if (MainUI.Instance.hasSound)
+        if (MainUI.instance.hasSound)
         {
-            MainUI.Instance.audio.Play();
+            MainUI.instance.audio.Play();
         }
 
-        if(MainUI.Instance.tChannelType == ChannelType.Mi)
+        if(MainUI.instance.tChannelType == ChannelType.Mi)
         {
-            MainUI.Instance.Login();
+            MainUI.instance.Login();
         }
 	}
     /// <summary>
@@ -26,9 +26,9 @@ public class UILanding : MonoBehaviour {
     /// </summary>
     void OnMouseDown()
     {
-        if (MainUI.Instance.isReadyOperate)
+        if (MainUI.instance.isReadyOperate)
         {
-            MainUI.Instance.isReadyOperate = false;
+            MainUI.instance.isReadyOperate = false;
             SoundManager.Instance.PlaySound(SoundType.ButtonReturn, 1);
             StartCoroutine("EnterGame");
         }
@@ -38,14 +38,14 @@ public class UILanding : MonoBehaviour {
     /// shown.
     /// </summary>
     IEnumerator DisplayInfo(){
-        if (MainUI.Instance.isReadyOperate)
+        if (MainUI.instance.isReadyOperate)
         {
-            MainUI.Instance.isReadyOperate = false;
+            MainUI.instance.isReadyOperate = false;
             SoundManager.Instance.PlaySound(SoundType.ButtonNormal, 1);
             yield return new WaitForSeconds(0.1f);
 
             componyeInFo.SetActive(true);
-            MainUI.Instance.isReadyOperate = true;
+            MainUI.instance.isReadyOperate = true;
         }
 	}
 
@@ -60,23 +60,23 @@ public class UILanding : MonoBehaviour {
 
         // Both active and last active object point at the selection panel so returning from it has
         // a target.
-        MainUI.Instance.activeObject = panel_PlayerSelect;
-        MainUI.Instance.lastActiveObject = panel_PlayerSelect;
+        MainUI.instance.activeObject = panel_PlayerSelect;
+        MainUI.instance.lastActiveObject = panel_PlayerSelect;
         panel_PlayerSelect.SetActive(true);
 
-        MainUI.Instance.isReadyOperate = true;
+        MainUI.instance.isReadyOperate = true;
         // Deactivating this object last stops its coroutines, so everything needed must be done
         // before this line.
         this.gameObject.SetActive(false);
     }
      void QuitGame()
     {
-        if (MainUI.Instance.isReadyOperate)
+        if (MainUI.instance.isReadyOperate)
         {
-            MainUI.Instance.isReadyOperate = false;
+            MainUI.instance.isReadyOperate = false;
             SoundManager.Instance.PlaySound(SoundType.ButtonNormal, 1);
-            MainUI.Instance.QuitGame();
-            MainUI.Instance.isReadyOperate = true;
+            MainUI.instance.QuitGame();
+            MainUI.instance.isReadyOperate = true;
         }
         
     }

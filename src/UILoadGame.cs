@@ -21,11 +21,11 @@ public class UILoadGame : MonoBehaviour {
 
     IEnumerator EnterGame()
     {
-        MainUI.Instance.uiCamera.camera.backgroundColor =  Color.white;
+        MainUI.instance.uiCamera.camera.backgroundColor =  Color.white;
         Color startColor = new Color(1, 1, 1, 1);
         Color endColor = new Color(1, 1, 1, 0);
         logo_SOLTEDEX.SetActive(false);
-        if(MainUI.Instance.tChannelType == ChannelType.Unicom)
+        if(MainUI.instance.tChannelType == ChannelType.Unicom)
         {
             logo_FH.SetActive(false);
             // Each fade runs 101 frames, i from 0 to 100, so the lerp reaches exactly 1.0 on the
@@ -80,7 +80,7 @@ public class UILoadGame : MonoBehaviour {
         loading.SetActive(true);
         // Switches to black behind the loading screen, then fades the overlay out one last time to
         // reveal it.
-        MainUI.Instance.uiCamera.camera.backgroundColor = Color.black;
+        MainUI.instance.uiCamera.camera.backgroundColor = Color.black;
         for (int i = 0; i < 101; ++i)
         {
             s_Logo.color = Color.Lerp(startColor, endColor, i * 0.01f);

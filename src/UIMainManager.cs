@@ -40,9 +40,9 @@ public class UIMainManager : MonoBehaviour {
 	/// </summary>
 	IEnumerator ConfirmBuyDisCountPackage(){
 		
-		if(MainUI.Instance.isReadyOperate){
+		if(MainUI.instance.isReadyOperate){
 			
-			MainUI.Instance.isReadyOperate = false;
+			MainUI.instance.isReadyOperate = false;
 			
 			SoundManager.Instance.PlaySound(SoundType.ButtonBuy, 1);
 			
@@ -50,7 +50,7 @@ public class UIMainManager : MonoBehaviour {
 			
 			// The last argument is the name of the callback on this object, so renaming
 			// BuyDisCountPackageFinish breaks the purchase.
-			MainUI.Instance.Pay(ToolType.TOOL10, this.gameObject, "BuyDisCountPackageFinish");
+			MainUI.instance.Pay(ToolType.TOOL10, this.gameObject, "BuyDisCountPackageFinish");
 			
 		}
 	}
@@ -63,7 +63,7 @@ public class UIMainManager : MonoBehaviour {
 		 
 		if (flag) {
 			
-			MainUI.Instance.BuyThings(ShopItemType.PackageFive);
+			MainUI.instance.BuyThings(ShopItemType.PackageFive);
 				
 			discountPackage.SetActive(false);
 			
@@ -75,6 +75,6 @@ public class UIMainManager : MonoBehaviour {
 		}
 		
 		// Runs on both success and failure so the UI never stays locked after a purchase attempt.
-		MainUI.Instance.isReadyOperate = true;
+		MainUI.instance.isReadyOperate = true;
 	}
 }

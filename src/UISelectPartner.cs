@@ -24,7 +24,7 @@ public class UISelectPartner : MonoBehaviour
 	{
 		// Clears needPause for the length of the turn so the buttons that check it do nothing
 		// until the carousel settles.
-		MainUI.GetInstance().needPause = false;
+		MainUI.instance.needPause = false;
 		float theLerp = 0.0f;
 		Vector3 startRotate = partners.transform.localRotation.eulerAngles;
 		UIPanelPartner.GetInstance().DisableActivate();
@@ -44,7 +44,7 @@ public class UISelectPartner : MonoBehaviour
 			yield return 0;
 		}
 		UIPanelPartner.GetInstance().GetCurPartner();
-		MainUI.GetInstance().needPause = true;
+		MainUI.instance.needPause = true;
 	}
 	
 	public void RotateNext(int chooseDirect)
@@ -116,7 +116,7 @@ public class UISelectPartner : MonoBehaviour
 		if(isRota)
 		{
 			isRota = false;
-			MainUI.GetInstance().needPause = true;
+			MainUI.instance.needPause = true;
 		}
 		canMove = true;
 	}

@@ -31,7 +31,7 @@ public class UISetting : MonoBehaviour
 	/// </summary>
 	void OnEnable()
 	{
-		switch(MainUI.GetInstance().tChannelType)
+		switch(MainUI.instance.tChannelType)
 		{
 			case ChannelType.Dev:
 				button_Moregame.gameObject.SetActive(true);
@@ -53,7 +53,7 @@ public class UISetting : MonoBehaviour
 	/// </summary>
 	public void DisplaySetting()
 	{
-		if(MainUI.GetInstance().bgm == true)
+		if(MainUI.instance.bgm == true)
 		{
 			b_Music.localPosition = new Vector3(x_On, b_Music.localPosition.y, b_Music.localPosition.z);
 			s_Music.SetSprite("T_Bottom_Blue");
@@ -66,7 +66,7 @@ public class UISetting : MonoBehaviour
 			t_Music.SetSprite("OFF");
 		}
 		
-		if(MainUI.GetInstance().Sound == true)
+		if(MainUI.instance.Sound == true)
 		{
 			// Keeps the sound knob's own y and z, so it stays on its row.
 			b_Sound.localPosition = new Vector3(x_On, b_Sound.localPosition.y, b_Sound.localPosition.z);
@@ -88,46 +88,46 @@ public class UISetting : MonoBehaviour
 	public void ChangeMusicStatus()
 	{
 		SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
-		if(MainUI.GetInstance().bgm == true)
+		if(MainUI.instance.bgm == true)
 		{
 			b_Music.localPosition = new Vector3(x_Off, b_Music.localPosition.y, b_Music.localPosition.z);
 			s_Music.SetSprite("T_Bottom_Grey");
 			t_Music.SetSprite("OFF");
-			MainUI.GetInstance().bgm = false;
+			MainUI.instance.bgm = false;
 			// The first argument picks the setting, "0" for music and "1" for sound, and the
 			// second is 1 for on or -1 for off.
-			MainUI.GetInstance().ChangeSettingInfo("0", "-1");
-			MainUI.GetInstance().audio.Stop();
+			MainUI.instance.ChangeSettingInfo("0", "-1");
+			MainUI.instance.audio.Stop();
 		}
 		else
 		{
 			b_Music.localPosition = new Vector3(x_On, b_Music.localPosition.y, b_Music.localPosition.z);
 			s_Music.SetSprite("T_Bottom_Blue");
 			t_Music.SetSprite("ON");
-			MainUI.GetInstance().bgm = true;
-			MainUI.GetInstance().ChangeSettingInfo("0", "1");
-			MainUI.GetInstance().audio.Play();
+			MainUI.instance.bgm = true;
+			MainUI.instance.ChangeSettingInfo("0", "1");
+			MainUI.instance.audio.Play();
 		}
 	}
 	
 	public void ChangeSoundStatus()
 	{
 		SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
-		if(MainUI.GetInstance().Sound == true)
+		if(MainUI.instance.Sound == true)
 		{
 			b_Sound.localPosition = new Vector3(x_Off, b_Sound.localPosition.y, b_Sound.localPosition.z);
 			s_Sound.SetSprite("T_Bottom_Grey");
 			t_Sound.SetSprite("OFF");
-			MainUI.GetInstance().Sound = false;
-			MainUI.GetInstance().ChangeSettingInfo("1", "-1");
+			MainUI.instance.Sound = false;
+			MainUI.instance.ChangeSettingInfo("1", "-1");
 		}
 		else
 		{
 			b_Sound.localPosition = new Vector3(x_On, b_Sound.localPosition.y, b_Sound.localPosition.z);
 			s_Sound.SetSprite("T_Bottom_Blue");
 			t_Sound.SetSprite("ON");
-			MainUI.GetInstance().Sound = true;
-			MainUI.GetInstance().ChangeSettingInfo("1", "1");
+			MainUI.instance.Sound = true;
+			MainUI.instance.ChangeSettingInfo("1", "1");
 		}
 	}
 	
@@ -137,53 +137,53 @@ public class UISetting : MonoBehaviour
 	/// </summary>
 	IEnumerator ButtonClose()
 	{
-		if(MainUI.GetInstance().needPause)
+		if(MainUI.instance.needPause)
 		{
-			MainUI.GetInstance().needPause = false;
+			MainUI.instance.needPause = false;
 			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
 			yield return new WaitForSeconds(0.1f);
 			
-			MainUI.GetInstance().needPause = true;
+			MainUI.instance.needPause = true;
 			this.gameObject.SetActive(false);
 		}
 	}
 	
 	IEnumerator CallPanelAbout()
 	{
-		if(MainUI.GetInstance().needPause)
+		if(MainUI.instance.needPause)
 		{
-			MainUI.GetInstance().needPause = false;
+			MainUI.instance.needPause = false;
 			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
 			yield return new WaitForSeconds(0.1f);
 			
 			panel_About.SetActive(true);
-			MainUI.GetInstance().needPause = true;
+			MainUI.instance.needPause = true;
 		}
 	}
 	
 	IEnumerator CallPanelHelp()
 	{
-		if(MainUI.GetInstance().needPause)
+		if(MainUI.instance.needPause)
 		{
-			MainUI.GetInstance().needPause = false;
+			MainUI.instance.needPause = false;
 			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
 			yield return new WaitForSeconds(0.1f);
 			
 			panel_Help.SetActive(true);
-			MainUI.GetInstance().needPause = true;
+			MainUI.instance.needPause = true;
 		}
 	}
 	
 	IEnumerator CallMoregame()
 	{
-		if(MainUI.GetInstance().needPause)
+		if(MainUI.instance.needPause)
 		{
-			MainUI.GetInstance().needPause = false;
+			MainUI.instance.needPause = false;
 			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
 			yield return new WaitForSeconds(0.1f);
 			
-			MainUI.GetInstance().MoreGame();
-			MainUI.GetInstance().needPause = true;
+			MainUI.instance.MoreGame();
+			MainUI.instance.needPause = true;
 		}
 	}
 }

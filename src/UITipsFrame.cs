@@ -18,27 +18,27 @@ public class UITipsFrame : MonoBehaviour
 	
 	IEnumerator Close()
 	{
-		if(MainUI.GetInstance().needPause)
+		if(MainUI.instance.needPause)
 		{
-			MainUI.GetInstance().needPause = false;
+			MainUI.instance.needPause = false;
 			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
 			yield return new WaitForSeconds(0.1f);
 			
-			MainUI.GetInstance().needPause = true;
+			MainUI.instance.needPause = true;
 			this.gameObject.SetActive(false);
 		}
 	}
 	
 	IEnumerator GoToShop()
 	{
-		if(MainUI.GetInstance().needPause)
+		if(MainUI.instance.needPause)
 		{
-			MainUI.GetInstance().needPause = false;
+			MainUI.instance.needPause = false;
 			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
 			yield return new WaitForSeconds(0.1f);
 			
-			MainUI.GetInstance().needPause = true;
-			MainUI.GetInstance().FailToShop();
+			MainUI.instance.needPause = true;
+			MainUI.instance.FailToShop();
 		}
 	}
 	
@@ -48,13 +48,13 @@ public class UITipsFrame : MonoBehaviour
 	/// </summary>
 	void GotoSelectPlayer()
 	{
-		MainUI.GetInstance().CancelUnlockPlayer();
+		MainUI.instance.CancelUnlockPlayer();
 		if(battleType == BattleType.PassBattle)
 		{
 			UIMainManager.GetInstance().playerSelect.gameObject.SetActive(true);
 			UIMainManager.GetInstance().uiSelectLevel.gameObject.SetActive(false);
-			MainUI.GetInstance().selectPanel = UIMainManager.GetInstance().playerSelect.gameObject;
-			MainUI.GetInstance().nowSelect = UIMainManager.GetInstance().playerSelect.gameObject;
+			MainUI.instance.selectPanel = UIMainManager.GetInstance().playerSelect.gameObject;
+			MainUI.instance.nowSelect = UIMainManager.GetInstance().playerSelect.gameObject;
 		}
 		else
 		{
@@ -71,7 +71,7 @@ public class UITipsFrame : MonoBehaviour
 	public void InitPlayerTips()
 	{
 		string[] getUnlockPlayer = new string[2];
-		getUnlockPlayer = MainUI.GetInstance().GetUnlockPlayer();
+		getUnlockPlayer = MainUI.instance.GetUnlockPlayer();
 		goldCount.text = getUnlockPlayer[1];
 		if(getUnlockPlayer[0] == "Gold")
 		{
@@ -92,24 +92,24 @@ public class UITipsFrame : MonoBehaviour
 	/// </summary>
 	IEnumerator UnlockPlayer()
 	{
-		if(MainUI.GetInstance().needPause)
+		if(MainUI.instance.needPause)
 		{
-			MainUI.GetInstance().needPause = false;
+			MainUI.instance.needPause = false;
 			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
 			yield return new WaitForSeconds(0.1f);
 			
-			MainUI.GetInstance().UnlockPlayer(this.gameObject, "UnlockPlayerFinish");
+			MainUI.instance.UnlockPlayer(this.gameObject, "UnlockPlayerFinish");
 		}
 	}
 	
 	void UnlockPlayerFinish(bool isFinish)
 	{
-		MainUI.GetInstance().needPause = true;
+		MainUI.instance.needPause = true;
 		// After a successful unlock the player goes straight into the battle type stored on this
 		// popup.
 		if(isFinish)
 		{
-			MainUI.GetInstance().UnlockPlayerChange();
+			MainUI.instance.UnlockPlayerChange();
 			if(battleType == BattleType.PassBattle)
 			{
 				levelItem.EnterLevel();

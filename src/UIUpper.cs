@@ -14,7 +14,7 @@ public class UIUpper : MonoBehaviour
 	// Use this for initialization
 	void Awake () 
 	{
-		this.GetComponent<tk2dCameraAnchor>().AnchorCamera = MainUI.GetInstance().uiCamera.camera;
+		this.GetComponent<tk2dCameraAnchor>().AnchorCamera = MainUI.instance.uiCamera.camera;
 	}
 
 	void OnEnable()
@@ -25,9 +25,9 @@ public class UIUpper : MonoBehaviour
 	public void GoldDisplay()
 	{
 	
-		GoldUpdate(MainUI.GetInstance().GetGoldCount());
-		starCount.text = "x" + MainUI.GetInstance().GetTotalStarCount();
-		ScoreUpdate(MainUI.GetInstance().GetScoreCount());
+		GoldUpdate(MainUI.instance.GetGoldCount());
+		starCount.text = "x" + MainUI.instance.GetTotalStarCount();
+		ScoreUpdate(MainUI.instance.GetScoreCount());
 	}
 	
 	public void GoldUpdate(int gold)
@@ -66,9 +66,9 @@ public class UIUpper : MonoBehaviour
 	IEnumerator TurnToShop()
 	{
 		// Does nothing while the shop is already the selected panel.
-		if(MainUI.GetInstance().needPause && MainUI.GetInstance().selectPanel != UIMainManager.GetInstance().uiPanelShop.gameObject)
+		if(MainUI.instance.needPause && MainUI.instance.selectPanel != UIMainManager.GetInstance().uiPanelShop.gameObject)
 		{
-			MainUI.GetInstance().needPause = false;
+			MainUI.instance.needPause = false;
 			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
     		
     		yield return new WaitForSeconds(0.1f);
@@ -77,12 +77,12 @@ public class UIUpper : MonoBehaviour
 	    	UIMainManager.GetInstance().uiPanelShop.gameObject.SetActive(true);
 			// Hides the old panel before selectPanel points at the shop, otherwise the shop itself
 			// would be hidden.
-			MainUI.GetInstance().selectPanel.SetActive(false);
+			MainUI.instance.selectPanel.SetActive(false);
 			
-			MainUI.GetInstance().needPause = true;
+			MainUI.instance.needPause = true;
 			
-			MainUI.GetInstance().selectPanel =  UIMainManager.GetInstance().uiPanelShop.gameObject;
-			MainUI.GetInstance().nowSelect = UIMainManager.GetInstance().uiPanelShop.gameObject;
+			MainUI.instance.selectPanel =  UIMainManager.GetInstance().uiPanelShop.gameObject;
+			MainUI.instance.nowSelect = UIMainManager.GetInstance().uiPanelShop.gameObject;
 		}
 	}
 }

@@ -149,7 +149,7 @@ public class Victory : MonoBehaviour {
         {
             yield return 0;
         }
-        MainUI.ins.FinishWinGuide();
+        MainUI.instance.FinishWinGuide();
 
         StartCoroutine("BattleReturn");
     }
@@ -171,15 +171,15 @@ public class Victory : MonoBehaviour {
         {
             yield return 0;
         }
-        MainUI.ins.FinishSecondWinGuide();
-        MainUI.ins.FinishUIGuideStep();
+        MainUI.instance.FinishSecondWinGuide();
+        MainUI.instance.FinishUIGuideStep();
         
         StartCoroutine("BattleReturn");
     }
     IEnumerator GuideChaTwo()
     {
         Time.timeScale = 0;
-        MainUI.ins.ActiveChaTwo();
+        MainUI.instance.ActiveChaTwo();
 
         SceneManager.ins.plot.gameObject.SetActive(true);
         SceneManager.ins.plot.GuideChaTwo();
@@ -204,7 +204,7 @@ public class Victory : MonoBehaviour {
 
         SceneManager.ins.plot.gameObject.SetActive(true);
         SceneManager.ins.plot.GuideSecondWin(colg);
-        MainUI.ins.ActiveDegreeNormal();
+        MainUI.instance.ActiveDegreeNormal();
 
         while (!SceneManager.ins.plot.bCanEnd)
         {
@@ -257,15 +257,15 @@ public class Victory : MonoBehaviour {
     {
         // isAni works as a lock against double taps. It is cleared during the short click-sound
         // delay, so a second call in that window does nothing.
-        if (MainUI.ins.isAni)
+        if (MainUI.instance.isAni)
         {
-            MainUI.ins.isAni = false;
+            MainUI.instance.isAni = false;
             SoundManager.ins.PlaySound(SoundType.ButtonNormal);
             // Time scale is restored before the scaled wait, since the guides stop time before
             // they return here.
             Time.timeScale = 1;
             yield return new WaitForSeconds(0.1f);
-            MainUI.ins.isAni = true;
+            MainUI.instance.isAni = true;
 
             SceneManager.ins.ExitBattle();
         }
@@ -276,21 +276,21 @@ public class Victory : MonoBehaviour {
     {
         Time.timeScale = 1;
         // curLevel is kept within 0..6, so the level after 6 loads 6 again.
-        MainUI.ins.curLevel = Mathf.Clamp(MainUI.ins.curLevel + 1, 0, 6);
-        MainUI.ins.LoadBattle();
+        MainUI.instance.curLevel = Mathf.Clamp(MainUI.instance.curLevel + 1, 0, 6);
+        MainUI.instance.LoadBattle();
     }
     IEnumerator GoToSkill()
     {
-        if (MainUI.ins.isAni)
+        if (MainUI.instance.isAni)
         {
-            MainUI.ins.isAni = false;
+            MainUI.instance.isAni = false;
             // Time scale is restored before the scaled wait. Without this, the guides that pause
             // time would block the wait below.
             Time.timeScale = 1;
             SoundManager.ins.PlaySound(SoundType.ButtonNormal);
             yield return new WaitForSeconds(0.1f);
-            MainUI.ins.isAni = true;
-            MainUI.ins.SendMessage("BattleToSkill", SendMessageOptions.DontRequireReceiver);
+            MainUI.instance.isAni = true;
+            MainUI.instance.SendMessage("BattleToSkill", SendMessageOptions.DontRequireReceiver);
         }
     }
     /// <summary>
@@ -302,9 +302,9 @@ public class Victory : MonoBehaviour {
         int level = SceneManager.ins.level;
         // One star is lost for each rebirth, down to one.
         int stars = Mathf.Clamp(3 - SceneManager.ins.useReborn, 1, 3);
-        IfFirstWin = MainUI.ins.GetLevelStar(level) == 0;
-        string guide = IfFirstWin ? MainUI.ins.GetLevelGuide(level) : null;
-        MainUI.ins.WinLevel(level, stars);
+        IfFirstWin = MainUI.instance.GetLevelStar(level) == 0;
+        string guide = IfFirstWin ? MainUI.instance.GetLevelGuide(level) : null;
+        MainUI.instance.WinLevel(level, stars);
 
         textResult.SetActive(true);
         t_title.text = GetTitleName();
@@ -337,15 +337,15 @@ public class Victory : MonoBehaviour {
         switch(reward.reward)
         {
             case RewardType.Drumstick:
-                MainUI.ins.GetShareReward(ShopItemType.Drumstick,true);
+                MainUI.instance.GetShareReward(ShopItemType.Drumstick,true);
                 s_ShareReward.SetSprite("Drumstick");
                 break;
             case RewardType.Shield:
-                MainUI.ins.GetShareReward(ShopItemType.Shield, true);
+                MainUI.instance.GetShareReward(ShopItemType.Shield, true);
                 s_ShareReward.SetSprite("Shield");
                 break;
             case RewardType.SpeSkill:
-                MainUI.ins.GetShareReward(ShopItemType.SpeAttack, true);
+                MainUI.instance.GetShareReward(ShopItemType.SpeAttack, true);
                 s_ShareReward.SetSprite("SpeAttack");
                 break;
         }
@@ -382,7 +382,7 @@ public class Victory : MonoBehaviour {
 
        // Plays the victory animation at double speed.
        aniVictory.speed = 2;
-       MainUI.ins.FinishLevelDialogue(MainUI.ins.curLevel);
+       MainUI.instance.FinishLevelDialogue(MainUI.instance.curLevel);
        Umeng.GA.FinishLevel(SceneManager.ins.level.ToString());
     }
     IEnumerator Lighting()
@@ -404,10 +404,10 @@ public class Victory : MonoBehaviour {
             yield return 0;
         }
 
-        if(MainUI.ins.isFirstKill)
+        if(MainUI.instance.isFirstKill)
         {
-            MainUI.ins.FinishUIGuideStep();
-            MainUI.ins.FinishFristWinGuide();
+            MainUI.instance.FinishUIGuideStep();
+            MainUI.instance.FinishFristWinGuide();
         }
 
         StartCoroutine("BeVictoryDisplay");
