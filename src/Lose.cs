@@ -12,7 +12,7 @@ public class Lose : MonoBehaviour
 
 	public void BattleReturn()
 	{
-		SceneManager.Instance.ExitBattle();
+		SceneManager.instance.ExitBattle();
 	}
 
 	public void BattleRestart()

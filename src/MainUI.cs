@@ -94,7 +94,7 @@ public class MainUI : MonoBehaviour
 		}
 	}
 	// On the landing screen no panel is shown, and the landing is what a new panel hides.
-	public GameObject selectPanel { get { return currentPanel != null ? currentPanel : UIMainManager.Instance.uiLanding.gameObject; } set { currentPanel = value; } }
+	public GameObject selectPanel { get { return currentPanel != null ? currentPanel : UIMainManager.instance.uiLanding.gameObject; } set { currentPanel = value; } }
 	public GameObject nowSelect { get { return currentPanel; } set { currentPanel = value; } }
 	public GameObject activeObject { get { return currentPanel; } set { currentPanel = value; } }
 	public bool isPanelOpen { get { return currentPanel != null; } }
@@ -162,9 +162,9 @@ public class MainUI : MonoBehaviour
 		{
 			new XmlSerializer(typeof(SaveData)).Serialize(file, data);
 		}
-		if (UIMainManager.Instance != null)
+		if (UIMainManager.instance != null)
 		{
-			UIMainManager.Instance.uIUpper.GoldDisplay();
+			UIMainManager.instance.uIUpper.GoldDisplay();
 		}
 	}
 
@@ -377,7 +377,7 @@ public class MainUI : MonoBehaviour
 		{
 			return false;
 		}
-		UITipsFrame tips = UIMainManager.Instance.tips_General;
+		UITipsFrame tips = UIMainManager.instance.tips_General;
 		tips.battleType = battleType;
 		tips.levelItem = levelItem;
 		tips.endlessBattle = endlessBattle;
@@ -410,7 +410,7 @@ public class MainUI : MonoBehaviour
 	// 返回上一个界面, or to the landing screen at the start of the way
 	public void ReturnPanel()
 	{
-		GameObject back = lastActiveObject != null ? lastActiveObject : UIMainManager.Instance.uiLanding.gameObject;
+		GameObject back = lastActiveObject != null ? lastActiveObject : UIMainManager.instance.uiLanding.gameObject;
 		currentPanel.SetActive(false);
 		back.SetActive(true);
 		currentPanel = lastActiveObject;
@@ -418,8 +418,8 @@ public class MainUI : MonoBehaviour
 
 	public void FailToShop()
 	{
-		UIMainManager.Instance.tips_General.gameObject.SetActive(false);
-		ShowPanel(UIMainManager.Instance.uiPanelShop.gameObject);
+		UIMainManager.instance.tips_General.gameObject.SetActive(false);
+		ShowPanel(UIMainManager.instance.uiPanelShop.gameObject);
 	}
 	#endregion
 
@@ -456,7 +456,7 @@ public class MainUI : MonoBehaviour
 			audio.Play();
 		}
 		yield return 0;
-		UIMainManager manager = UIMainManager.Instance;
+		UIMainManager manager = UIMainManager.instance;
 		currentPanel = null;
 		lastActiveObject = manager.playerSelect.gameObject;
 		ShowPanel(toSkill ? manager.uiPanelSkill.gameObject : selectBattleType == BattleType.Normal ? manager.uiSelectLevel.gameObject : manager.playerSelect.gameObject);

@@ -24,12 +24,12 @@ public class ReBorn : MonoBehaviour
 			MainUI.instance.hasReBorned = false;
 			if (MainUI.instance.joinType == JoinBattleType.JOIN_NORMAL)
 			{
-				UIBattleManager.Ins.ExitGame();
+				UIBattleManager.instance.ExitGame();
 				base.gameObject.SetActive(false);
 			}
 			else
 			{
-				UIBattleManager.Ins.EndLessVictory();
+				UIBattleManager.instance.EndLessVictory();
 				base.gameObject.SetActive(false);
 			}
 		}

@@ -7,8 +7,6 @@ using UnityEngine;
 public class SceneManager : MonoBehaviour
 {
 	public static SceneManager instance;
-	public static SceneManager Instance { get { return instance; } }
-	public static SceneManager ins { get { return instance; } }
 
 	public int level;
 	public int levelID { get { return level; } }

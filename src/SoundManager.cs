@@ -6,9 +6,6 @@ using UnityEngine;
 public class SoundManager : MonoBehaviour
 {
 	public static SoundManager instance;
-	public static SoundManager Instance { get { return instance; } }
-	public static SoundManager ins { get { return instance; } }
-	public static SoundManager GetInstance() { return instance; }
 
 	//按 SoundType 顺序的音效
 	public AudioClip[] clips;

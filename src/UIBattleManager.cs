@@ -5,7 +5,6 @@ public class UIBattleManager : MonoBehaviour {
 
 	//全局静态实例,便于方法调用
 	public static UIBattleManager instance;
-	public static UIBattleManager Ins { get { return instance; } }
 
 	//血量条对象
 	public Transform hpSprite;

@@ -11,7 +11,7 @@ public class UIHelp : MonoBehaviour {
 	 IEnumerator ButtonClose(){
         if(MainUI.instance.isReadyOperate){
             MainUI.instance.isReadyOperate = false;
-            SoundManager.Instance.PlaySound(SoundType.ButtonNormal, 1);
+            SoundManager.instance.PlaySound(SoundType.ButtonNormal, 1);
             yield return new WaitForSeconds(0.1f);
 
             MainUI.instance.isReadyOperate = true;

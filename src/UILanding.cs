@@ -29,7 +29,7 @@ public class UILanding : MonoBehaviour {
         if (MainUI.instance.isReadyOperate)
         {
             MainUI.instance.isReadyOperate = false;
-            SoundManager.Instance.PlaySound(SoundType.ButtonReturn, 1);
+            SoundManager.instance.PlaySound(SoundType.ButtonReturn, 1);
             StartCoroutine("EnterGame");
         }
     }
@@ -41,7 +41,7 @@ public class UILanding : MonoBehaviour {
         if (MainUI.instance.isReadyOperate)
         {
             MainUI.instance.isReadyOperate = false;
-            SoundManager.Instance.PlaySound(SoundType.ButtonNormal, 1);
+            SoundManager.instance.PlaySound(SoundType.ButtonNormal, 1);
             yield return new WaitForSeconds(0.1f);
 
             componyeInFo.SetActive(true);
@@ -56,7 +56,7 @@ public class UILanding : MonoBehaviour {
     IEnumerator EnterGame()
     {
         yield return new WaitForSeconds(0.1f);
-        SoundManager.Instance.PlaySound(SoundType.UIChange, 1);
+        SoundManager.instance.PlaySound(SoundType.UIChange, 1);
 
         // Both active and last active object point at the selection panel so returning from it has
         // a target.
@@ -74,7 +74,7 @@ public class UILanding : MonoBehaviour {
         if (MainUI.instance.isReadyOperate)
         {
             MainUI.instance.isReadyOperate = false;
-            SoundManager.Instance.PlaySound(SoundType.ButtonNormal, 1);
+            SoundManager.instance.PlaySound(SoundType.ButtonNormal, 1);
             MainUI.instance.QuitGame();
             MainUI.instance.isReadyOperate = true;
         }

@@ -90,7 +90,7 @@ public class UILoadGame : MonoBehaviour {
         // async is assigned here, so Update starts moving the bar only once loading has begun.
         yield return async = Application.LoadLevelAdditiveAsync("UIMain");
         yield return new WaitForSeconds(0.2f);
-		UIMainManager.Instance.uiLanding.gameObject.SetActive(true);
+		UIMainManager.instance.uiLanding.gameObject.SetActive(true);
 		// The loader destroys itself once the UIMain scene is added, leaving the landing screen
 		// active.
 		Destroy(this.gameObject);

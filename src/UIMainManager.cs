@@ -4,8 +4,7 @@ using UnityEngine;
 
 public class UIMainManager : MonoBehaviour {
 
-    public static UIMainManager Instance;
-    public static UIMainManager GetInstance() { return Instance; }
+    public static UIMainManager instance;
     public UIPanelAchieve uIPanelAchieve;
     public UIPanelSkill uiPanelSkill;
     public UIPlayerSelect playerSelect;
@@ -31,7 +30,7 @@ public class UIMainManager : MonoBehaviour {
 
     void Awake()
     {
-        Instance = this;
+        instance = this;
     }
 
 	/// <summary>
@@ -44,7 +43,7 @@ public class UIMainManager : MonoBehaviour {
 			
 			MainUI.instance.isReadyOperate = false;
 			
-			SoundManager.Instance.PlaySound(SoundType.ButtonBuy, 1);
+			SoundManager.instance.PlaySound(SoundType.ButtonBuy, 1);
 			
 			yield return new WaitForSeconds(0.1f);
 			

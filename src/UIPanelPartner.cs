@@ -6,7 +6,6 @@ using UnityEngine;
 public class UIPanelPartner : MonoBehaviour
 {
 	public static UIPanelPartner instance;
-	public static UIPanelPartner GetInstance() { return instance; }
 
 	public UISelectPartner selectPartner;
 	public GameObject[] buttons;

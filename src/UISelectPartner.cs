@@ -27,7 +27,7 @@ public class UISelectPartner : MonoBehaviour
 		MainUI.instance.needPause = false;
 		float theLerp = 0.0f;
 		Vector3 startRotate = partners.transform.localRotation.eulerAngles;
-		UIPanelPartner.GetInstance().DisableActivate();
+		UIPanelPartner.instance.DisableActivate();
 		while(isRota)
 		{
 			theLerp += 0.05f;
@@ -43,7 +43,7 @@ public class UISelectPartner : MonoBehaviour
 			
 			yield return 0;
 		}
-		UIPanelPartner.GetInstance().GetCurPartner();
+		UIPanelPartner.instance.GetCurPartner();
 		MainUI.instance.needPause = true;
 	}
 	

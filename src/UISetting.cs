@@ -87,7 +87,7 @@ public class UISetting : MonoBehaviour
 	/// </summary>
 	public void ChangeMusicStatus()
 	{
-		SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
+		SoundManager.instance.PlaySound(SoundType.ButtonNormal, 1);
 		if(MainUI.instance.bgm == true)
 		{
 			b_Music.localPosition = new Vector3(x_Off, b_Music.localPosition.y, b_Music.localPosition.z);
@@ -112,7 +112,7 @@ public class UISetting : MonoBehaviour
 	
 	public void ChangeSoundStatus()
 	{
-		SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
+		SoundManager.instance.PlaySound(SoundType.ButtonNormal, 1);
 		if(MainUI.instance.Sound == true)
 		{
 			b_Sound.localPosition = new Vector3(x_Off, b_Sound.localPosition.y, b_Sound.localPosition.z);
@@ -140,7 +140,7 @@ public class UISetting : MonoBehaviour
 		if(MainUI.instance.needPause)
 		{
 			MainUI.instance.needPause = false;
-			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
+			SoundManager.instance.PlaySound(SoundType.ButtonNormal, 1);
 			yield return new WaitForSeconds(0.1f);
 			
 			MainUI.instance.needPause = true;
@@ -153,7 +153,7 @@ public class UISetting : MonoBehaviour
 		if(MainUI.instance.needPause)
 		{
 			MainUI.instance.needPause = false;
-			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
+			SoundManager.instance.PlaySound(SoundType.ButtonNormal, 1);
 			yield return new WaitForSeconds(0.1f);
 			
 			panel_About.SetActive(true);
@@ -166,7 +166,7 @@ public class UISetting : MonoBehaviour
 		if(MainUI.instance.needPause)
 		{
 			MainUI.instance.needPause = false;
-			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
+			SoundManager.instance.PlaySound(SoundType.ButtonNormal, 1);
 			yield return new WaitForSeconds(0.1f);
 			
 			panel_Help.SetActive(true);
@@ -179,7 +179,7 @@ public class UISetting : MonoBehaviour
 		if(MainUI.instance.needPause)
 		{
 			MainUI.instance.needPause = false;
-			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
+			SoundManager.instance.PlaySound(SoundType.ButtonNormal, 1);
 			yield return new WaitForSeconds(0.1f);
 			
 			MainUI.instance.MoreGame();

@@ -21,7 +21,7 @@ public class UITipsFrame : MonoBehaviour
 		if(MainUI.instance.needPause)
 		{
 			MainUI.instance.needPause = false;
-			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
+			SoundManager.instance.PlaySound(SoundType.ButtonNormal, 1);
 			yield return new WaitForSeconds(0.1f);
 			
 			MainUI.instance.needPause = true;
@@ -34,7 +34,7 @@ public class UITipsFrame : MonoBehaviour
 		if(MainUI.instance.needPause)
 		{
 			MainUI.instance.needPause = false;
-			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
+			SoundManager.instance.PlaySound(SoundType.ButtonNormal, 1);
 			yield return new WaitForSeconds(0.1f);
 			
 			MainUI.instance.needPause = true;
@@ -51,15 +51,15 @@ public class UITipsFrame : MonoBehaviour
 		MainUI.instance.CancelUnlockPlayer();
 		if(battleType == BattleType.PassBattle)
 		{
-			UIMainManager.GetInstance().playerSelect.gameObject.SetActive(true);
-			UIMainManager.GetInstance().uiSelectLevel.gameObject.SetActive(false);
-			MainUI.instance.selectPanel = UIMainManager.GetInstance().playerSelect.gameObject;
-			MainUI.instance.nowSelect = UIMainManager.GetInstance().playerSelect.gameObject;
+			UIMainManager.instance.playerSelect.gameObject.SetActive(true);
+			UIMainManager.instance.uiSelectLevel.gameObject.SetActive(false);
+			MainUI.instance.selectPanel = UIMainManager.instance.playerSelect.gameObject;
+			MainUI.instance.nowSelect = UIMainManager.instance.playerSelect.gameObject;
 		}
 		else
 		{
-			UIMainManager.GetInstance().playerSelect.SendMessage("InitPlayerModel", SendMessageOptions.DontRequireReceiver);
-			UIMainManager.GetInstance().playerSelect.panel_EndLess.SetActive(false);
+			UIMainManager.instance.playerSelect.SendMessage("InitPlayerModel", SendMessageOptions.DontRequireReceiver);
+			UIMainManager.instance.playerSelect.panel_EndLess.SetActive(false);
 		}
 		this.gameObject.SetActive(false);
 	}
@@ -95,7 +95,7 @@ public class UITipsFrame : MonoBehaviour
 		if(MainUI.instance.needPause)
 		{
 			MainUI.instance.needPause = false;
-			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
+			SoundManager.instance.PlaySound(SoundType.ButtonNormal, 1);
 			yield return new WaitForSeconds(0.1f);
 			
 			MainUI.instance.UnlockPlayer(this.gameObject, "UnlockPlayerFinish");

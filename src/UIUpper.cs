@@ -66,23 +66,23 @@ public class UIUpper : MonoBehaviour
 	IEnumerator TurnToShop()
 	{
 		// Does nothing while the shop is already the selected panel.
-		if(MainUI.instance.needPause && MainUI.instance.selectPanel != UIMainManager.GetInstance().uiPanelShop.gameObject)
+		if(MainUI.instance.needPause && MainUI.instance.selectPanel != UIMainManager.instance.uiPanelShop.gameObject)
 		{
 			MainUI.instance.needPause = false;
-			SoundManager.GetInstance().PlaySound(SoundType.ButtonNormal, 1);
+			SoundManager.instance.PlaySound(SoundType.ButtonNormal, 1);
     		
     		yield return new WaitForSeconds(0.1f);
-    		SoundManager.GetInstance().PlaySound(SoundType.UIChange, 1);
+    		SoundManager.instance.PlaySound(SoundType.UIChange, 1);
 	
-	    	UIMainManager.GetInstance().uiPanelShop.gameObject.SetActive(true);
+	    	UIMainManager.instance.uiPanelShop.gameObject.SetActive(true);
 			// Hides the old panel before selectPanel points at the shop, otherwise the shop itself
 			// would be hidden.
 			MainUI.instance.selectPanel.SetActive(false);
 			
 			MainUI.instance.needPause = true;
 			
-			MainUI.instance.selectPanel =  UIMainManager.GetInstance().uiPanelShop.gameObject;
-			MainUI.instance.nowSelect = UIMainManager.GetInstance().uiPanelShop.gameObject;
+			MainUI.instance.selectPanel =  UIMainManager.instance.uiPanelShop.gameObject;
+			MainUI.instance.nowSelect = UIMainManager.instance.uiPanelShop.gameObject;
 		}
 	}
 }

@@ -71,7 +71,7 @@ public class Victory : MonoBehaviour {
         // Level numbers are 1-based and repeat every 30 levels: level 1 gives i = 0, level 31 also
         // gives i = 0. i / 6 picks the chapter, six levels per chapter; level 14 gives i = 13,
         // chapter index 2 and case 13.
-        int i = (SceneManager.ins.level - 1) % 30;
+        int i = (SceneManager.instance.level - 1) % 30;
         int j = i / 6;
         string s = string.Empty;
         switch (j)
@@ -141,11 +141,11 @@ public class Victory : MonoBehaviour {
         // yields per frame and uses no scaled waits, so it still advances.
         Time.timeScale = 0;
 
-        SceneManager.ins.plot.gameObject.SetActive(true);
-        SceneManager.ins.plot.GuideWin(colg);
+        SceneManager.instance.plot.gameObject.SetActive(true);
+        SceneManager.instance.plot.GuideWin(colg);
 
         // Waits until the plot panel reports that the dialogue may end, then returns to the map.
-        while (!SceneManager.ins.plot.bCanEnd)
+        while (!SceneManager.instance.plot.bCanEnd)
         {
             yield return 0;
         }
@@ -164,10 +164,10 @@ public class Victory : MonoBehaviour {
 
         Time.timeScale = 0;
 
-        SceneManager.ins.plot.gameObject.SetActive(true);
-        SceneManager.ins.plot.GuideSecondWin(colg);
+        SceneManager.instance.plot.gameObject.SetActive(true);
+        SceneManager.instance.plot.GuideSecondWin(colg);
 
-        while (!SceneManager.ins.plot.bCanEnd)
+        while (!SceneManager.instance.plot.bCanEnd)
         {
             yield return 0;
         }
@@ -181,10 +181,10 @@ public class Victory : MonoBehaviour {
         Time.timeScale = 0;
         MainUI.instance.ActiveChaTwo();
 
-        SceneManager.ins.plot.gameObject.SetActive(true);
-        SceneManager.ins.plot.GuideChaTwo();
+        SceneManager.instance.plot.gameObject.SetActive(true);
+        SceneManager.instance.plot.GuideChaTwo();
 
-        while(!SceneManager.ins.plot.bCanEnd)
+        while(!SceneManager.instance.plot.bCanEnd)
         {
             yield return 0;
         }
@@ -202,11 +202,11 @@ public class Victory : MonoBehaviour {
 
         Time.timeScale = 0;
 
-        SceneManager.ins.plot.gameObject.SetActive(true);
-        SceneManager.ins.plot.GuideSecondWin(colg);
+        SceneManager.instance.plot.gameObject.SetActive(true);
+        SceneManager.instance.plot.GuideSecondWin(colg);
         MainUI.instance.ActiveDegreeNormal();
 
-        while (!SceneManager.ins.plot.bCanEnd)
+        while (!SceneManager.instance.plot.bCanEnd)
         {
             yield return 0;
         }
@@ -260,14 +260,14 @@ public class Victory : MonoBehaviour {
         if (MainUI.instance.isAni)
         {
             MainUI.instance.isAni = false;
-            SoundManager.ins.PlaySound(SoundType.ButtonNormal);
+            SoundManager.instance.PlaySound(SoundType.ButtonNormal);
             // Time scale is restored before the scaled wait, since the guides stop time before
             // they return here.
             Time.timeScale = 1;
             yield return new WaitForSeconds(0.1f);
             MainUI.instance.isAni = true;
 
-            SceneManager.ins.ExitBattle();
+            SceneManager.instance.ExitBattle();
         }
 
 
@@ -287,7 +287,7 @@ public class Victory : MonoBehaviour {
             // Time scale is restored before the scaled wait. Without this, the guides that pause
             // time would block the wait below.
             Time.timeScale = 1;
-            SoundManager.ins.PlaySound(SoundType.ButtonNormal);
+            SoundManager.instance.PlaySound(SoundType.ButtonNormal);
             yield return new WaitForSeconds(0.1f);
             MainUI.instance.isAni = true;
             MainUI.instance.SendMessage("BattleToSkill", SendMessageOptions.DontRequireReceiver);
@@ -299,9 +299,9 @@ public class Victory : MonoBehaviour {
     /// </summary>
     IEnumerator BeVictoryDisplay()
     {
-        int level = SceneManager.ins.level;
+        int level = SceneManager.instance.level;
         // One star is lost for each rebirth, down to one.
-        int stars = Mathf.Clamp(3 - SceneManager.ins.useReborn, 1, 3);
+        int stars = Mathf.Clamp(3 - SceneManager.instance.useReborn, 1, 3);
         IfFirstWin = MainUI.instance.GetLevelStar(level) == 0;
         string guide = IfFirstWin ? MainUI.instance.GetLevelGuide(level) : null;
         MainUI.instance.WinLevel(level, stars);
@@ -371,11 +371,11 @@ public class Victory : MonoBehaviour {
 
 
         // Stops the scene music so the victory sound plays on its own.
-        if(SceneManager.ins.audio.isPlaying)
+        if(SceneManager.instance.audio.isPlaying)
         {
-            SceneManager.ins.audio.Stop();
+            SceneManager.instance.audio.Stop();
         }
-        SoundManager.ins.PlaySound(SoundType.BattleVictory);
+        SoundManager.instance.PlaySound(SoundType.BattleVictory);
 
         s_Light.SetActive(false);
        StartCoroutine("Lighting");
@@ -383,7 +383,7 @@ public class Victory : MonoBehaviour {
        // Plays the victory animation at double speed.
        aniVictory.speed = 2;
        MainUI.instance.FinishLevelDialogue(MainUI.instance.curLevel);
-       Umeng.GA.FinishLevel(SceneManager.ins.level.ToString());
+       Umeng.GA.FinishLevel(SceneManager.instance.level.ToString());
     }
     IEnumerator Lighting()
     {
