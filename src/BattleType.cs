@@ -1,4 +1,3 @@
-global using JoinBattleType = BattleType;
 using System.Xml.XPath;
 
 /// <summary>
@@ -8,6 +7,4 @@ public enum BattleType
 {
 	Normal,
 	EndLess,
-	PassBattle = Normal,
-	JOIN_NORMAL = Normal,
 };

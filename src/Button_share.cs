@@ -31,7 +31,7 @@ public class Button_share : MonoBehaviour
 						// to the victory screen of mode 0 or to the endless one otherwise.
 						if(stCode==200)
 						{
-							if(MainUI.instance.gameMode==0)
+							if(MainUI.instance.selectBattleType==BattleType.Normal)
 							{													
 								UIBattleManager.instance.victory.SendMessage("ShareDone",SendMessageOptions.DontRequireReceiver);
 							}

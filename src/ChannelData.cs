@@ -13,8 +13,7 @@ public enum ChannelType
 	Other,
 	Mi,
 	Baidu,
-	Dev,
-	Unicom = WOgame
+	Dev
 };
 
 public enum SimType

@@ -17,8 +17,6 @@ public class  DragPartner : MonoBehaviour
 
 		//偏移值，执行方法完成后回归原来的状态
 		public Vector3 dragOffset = new Vector3 (0f, 0f, -0.2f);
-		public Vector3 localPosition { get { return dragOffset; } }
-		public bool isOwn { get { return canDrag; } set { canDrag = value; } }
 
 		void Start ()
 		{

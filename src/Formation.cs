@@ -41,13 +41,13 @@ public class Formation : MonoBehaviour
 
 			DragPartner dp = partners[index].GetComponent<DragPartner>();
 
-			partners[index].transform.localPosition =dp.localPosition;
+			partners[index].transform.localPosition =dp.dragOffset;
 
 			dp.tSeat = (Seat)i;
 
 			// A locked formation hides every partner and shows the lock; otherwise partners appear
 			// only if owned.
-			dp.isOwn = tStatuses[index];
+			dp.canDrag = tStatuses[index];
 
 			if(!isActive)
 			{
@@ -56,7 +56,7 @@ public class Formation : MonoBehaviour
 			}
 			else
 			{
-				dp.childPart.SetActive(dp.isOwn);
+				dp.childPart.SetActive(dp.canDrag);
 
 				s_Lock.SetActive(false);
 			}

@@ -11,7 +11,7 @@ public class LevelItem : MonoBehaviour
 	public void EnterLevel()
 	{
 		MainUI ui = MainUI.instance;
-		if (!ui.AskUnlock(BattleType.PassBattle, this, null))
+		if (!ui.AskUnlock(BattleType.Normal, this, null))
 		{
 			ui.selectBattleType = BattleType.Normal;
 			ui.curChapter = chapter;

@@ -95,21 +95,15 @@ public class MainUI : MonoBehaviour
 	}
 	// On the landing screen no panel is shown, and the landing is what a new panel hides.
 	public GameObject selectPanel { get { return currentPanel != null ? currentPanel : UIMainManager.instance.uiLanding.gameObject; } set { currentPanel = value; } }
-	public GameObject nowSelect { get { return currentPanel; } set { currentPanel = value; } }
-	public GameObject activeObject { get { return currentPanel; } set { currentPanel = value; } }
 	public bool isPanelOpen { get { return currentPanel != null; } }
 
 	//战斗类型与关卡
 	public BattleType selectBattleType;
-	public BattleType joinType { get { return selectBattleType; } }
-	public int gameMode { get { return (int)selectBattleType; } }
 	public int curChapter = 0;
 	public int curLevel = 1;
 
 	public bool bgm { get { return data.bgm; } set { data.bgm = value; } }
-	public bool hasSound { get { return data.bgm; } }
 	public bool Sound { get { return data.sound; } set { data.sound = value; } }
-	public static bool isPlayBattleMusic { get { return instance.bgm; } }
 	public bool isFirstKill { get { return !data.guides.Contains("FirstKill"); } }
 
 	string SavePath { get { return Path.Combine(Application.persistentDataPath, "save.xml"); } }

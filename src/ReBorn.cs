@@ -22,7 +22,7 @@ public class ReBorn : MonoBehaviour
 			}
 			// Cleared before exiting so a later cancel can run again.
 			MainUI.instance.hasReBorned = false;
-			if (MainUI.instance.joinType == JoinBattleType.JOIN_NORMAL)
+			if (MainUI.instance.selectBattleType == BattleType.Normal)
 			{
 				UIBattleManager.instance.ExitGame();
 				base.gameObject.SetActive(false);

@@ -9,7 +9,6 @@ public class SceneManager : MonoBehaviour
 	public static SceneManager instance;
 
 	public int level;
-	public int levelID { get { return level; } }
 	public PlayerInfo tPlayerInfo;
 	public Plot plot;
 	//复活次数
@@ -36,7 +35,7 @@ public class SceneManager : MonoBehaviour
 		battle.UpdateShieldCount(tPlayerInfo.acctualDefend + tPlayerInfo.defend);
 		battle.UpdateSpeAttackCount(tPlayerInfo.extraSpeAttack + tPlayerInfo.speAttackCount);
 		SoundManager.instance.PlaySound(SoundType.BattleBegin);
-		if (MainUI.isPlayBattleMusic)
+		if (MainUI.instance.bgm)
 		{
 			audio.Play();
 		}

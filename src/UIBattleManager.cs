@@ -199,7 +199,7 @@ public class UIBattleManager : MonoBehaviour {
 			pause.SetActive (true);
 			// Battle music is paused separately because stopping the time scale does not stop an
 			// AudioSource.
-			if (MainUI.isPlayBattleMusic) {
+			if (MainUI.instance.bgm) {
 				SceneManager.instance.audio.Pause ();
 			}
 		}
@@ -223,7 +223,7 @@ public class UIBattleManager : MonoBehaviour {
 			pause.SetActive (false);
 			//开启按钮尖锐
 			MainUI.isClick = true;
-			if (MainUI.isPlayBattleMusic) {
+			if (MainUI.instance.bgm) {
 				SceneManager.instance.audio.Play ();
 			}
 		}
@@ -234,7 +234,7 @@ public class UIBattleManager : MonoBehaviour {
 	{
 		if (MainUI.isClick) {
 			// Leaving from the pause menu is reported to Umeng as a failed level.
-			Umeng.GA.FailLevel (SceneManager.instance.levelID.ToString ());
+			Umeng.GA.FailLevel (SceneManager.instance.level.ToString ());
 			MainUI.isClick = false;
 			//将当前按钮消息推送中心设置为false
 			Input.multiTouchEnabled = false;

@@ -10,7 +10,7 @@ public class UILanding : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         //如果有音效则播放 背景音乐
-        if (MainUI.instance.hasSound)
+        if (MainUI.instance.bgm)
         {
             MainUI.instance.audio.Play();
         }
@@ -60,7 +60,7 @@ public class UILanding : MonoBehaviour {
 
         // Both active and last active object point at the selection panel so returning from it has
         // a target.
-        MainUI.instance.activeObject = panel_PlayerSelect;
+        MainUI.instance.currentPanel = panel_PlayerSelect;
         MainUI.instance.lastActiveObject = panel_PlayerSelect;
         panel_PlayerSelect.SetActive(true);
 

@@ -25,7 +25,7 @@ public class UILoadGame : MonoBehaviour {
         Color startColor = new Color(1, 1, 1, 1);
         Color endColor = new Color(1, 1, 1, 0);
         logo_SOLTEDEX.SetActive(false);
-        if(MainUI.instance.tChannelType == ChannelType.Unicom)
+        if(MainUI.instance.tChannelType == ChannelType.WOgame)
         {
             logo_FH.SetActive(false);
             // Each fade runs 101 frames, i from 0 to 100, so the lerp reaches exactly 1.0 on the
@@ -47,7 +47,7 @@ public class UILoadGame : MonoBehaviour {
         }
         logo_Egame.SetActive(false);
         // This FENRADEX and SOLTEDEX sequence always runs; only the extra first logo depends on the
-        // Unicom channel.
+        // WOgame channel.
         logo_FH.SetActive(true);
         for (int i = 0; i < 101; ++i)
         {

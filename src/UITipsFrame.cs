@@ -43,18 +43,18 @@ public class UITipsFrame : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Pass battles go back to player select and become the current panel; endless battles stay put
+	/// Normal battles go back to player select and become the current panel; endless battles stay put
 	/// and only reload the model.
 	/// </summary>
 	void GotoSelectPlayer()
 	{
 		MainUI.instance.CancelUnlockPlayer();
-		if(battleType == BattleType.PassBattle)
+		if(battleType == BattleType.Normal)
 		{
 			UIMainManager.instance.playerSelect.gameObject.SetActive(true);
 			UIMainManager.instance.uiSelectLevel.gameObject.SetActive(false);
 			MainUI.instance.selectPanel = UIMainManager.instance.playerSelect.gameObject;
-			MainUI.instance.nowSelect = UIMainManager.instance.playerSelect.gameObject;
+			MainUI.instance.currentPanel = UIMainManager.instance.playerSelect.gameObject;
 		}
 		else
 		{
@@ -110,7 +110,7 @@ public class UITipsFrame : MonoBehaviour
 		if(isFinish)
 		{
 			MainUI.instance.UnlockPlayerChange();
-			if(battleType == BattleType.PassBattle)
+			if(battleType == BattleType.Normal)
 			{
 				levelItem.EnterLevel();
 			}

@@ -82,7 +82,7 @@ public class UIUpper : MonoBehaviour
 			MainUI.instance.needPause = true;
 			
 			MainUI.instance.selectPanel =  UIMainManager.instance.uiPanelShop.gameObject;
-			MainUI.instance.nowSelect = UIMainManager.instance.uiPanelShop.gameObject;
+			MainUI.instance.currentPanel = UIMainManager.instance.uiPanelShop.gameObject;
 		}
 	}
 }

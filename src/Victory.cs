@@ -230,9 +230,9 @@ public class Victory : MonoBehaviour {
             reward = new Reward();
             // Random.Range with ints excludes the upper bound, so this yields only 1, 2 or 3. The
             // switch assumes these map to Drumstick, Shield and SpeSkill.
-            reward.reward = (RewardType)Random.Range(1, 4);
-            reward.num = 1;
-            switch(reward.reward)
+            reward.rewardType = (RewardType)Random.Range(1, 4);
+            reward.rewardCount = 1;
+            switch(reward.rewardType)
             {
                 case RewardType.Drumstick:
                     s_Reward.SetSprite("Drumstick");
@@ -334,7 +334,7 @@ public class Victory : MonoBehaviour {
     {
         // Reads the reward picked in ButtonShare. Call this only after ButtonShare has run with
         // IfFirstWin set; otherwise reward is null.
-        switch(reward.reward)
+        switch(reward.rewardType)
         {
             case RewardType.Drumstick:
                 MainUI.instance.GetShareReward(ShopItemType.Drumstick,true);

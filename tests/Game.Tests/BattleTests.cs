@@ -15,7 +15,7 @@ public class BattleTests
 		Assert.StartsWith("小提示", Host.Text("loadingBattle/tip"));
 		Engine.Run(2);
 		Assert.False(Host.Shown("loadingBattle"));
-		Assert.Equal(8, SceneManager.instance.levelID);
+		Assert.Equal(8, SceneManager.instance.level);
 		Assert.Equal("7", Host.Text("drumCount"));
 		Assert.Equal("3", Host.Text("shieldCount"));
 		Assert.True(SceneManager.instance.audio.isPlaying);
