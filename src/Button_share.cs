@@ -41,9 +41,9 @@ public class Button_share : MonoBehaviour
 						}
 						};
 
-						Texture2D scrennShot;
+						Texture2D screenShot;
 					
-						scrennShot = new Texture2D (Screen.width, Screen.height, TextureFormat.RGB24, false);
+						screenShot = new Texture2D (Screen.width, Screen.height, TextureFormat.RGB24, false);
 					
 					
 						Rect rect = new Rect (0, 0, Screen.width, Screen.height);
@@ -51,15 +51,15 @@ public class Button_share : MonoBehaviour
 						// ReadPixels needs a fully rendered frame, so reading waits for the end of
 						// the frame.
 						yield return new WaitForEndOfFrame ();
-						scrennShot.ReadPixels (rect, 0, 0, false);
-						scrennShot.Apply ();
+						screenShot.ReadPixels (rect, 0, 0, false);
+						screenShot.Apply ();
 				
-						yield return scrennShot;
+						yield return screenShot;
 					
 					
 						// The file has a .jpg name but holds PNG bytes; the same path is passed to
 						// the share call below.
-						File.WriteAllBytes (Application.persistentDataPath + "/Icon_Logo.jpg", scrennShot.EncodeToPNG ()); //重新打开后可以分享
+						File.WriteAllBytes (Application.persistentDataPath + "/Icon_Logo.jpg", screenShot.EncodeToPNG ()); //重新打开后可以分享
 					
 						MainUI.instance.isClickable = true;
 					

@@ -56,13 +56,13 @@ public class Controller : MonoBehaviour
 	public void UseShield()
 	{
 		PlayerInfo info = SceneManager.instance.tPlayerInfo;
-		if (UseProp(ShopItemType.Shield, ref info.acctualDefend, ref info.defend))
+		if (UseProp(ShopItemType.Shield, ref info.extraDefend, ref info.defend))
 		{
 			SoundManager.instance.PlaySound(SoundType.Shield);
 			isInvincible = true;
 			shieldEffect.SetActive(true);
 		}
-		UIBattleManager.instance.UpdateShieldCount(info.acctualDefend + info.defend);
+		UIBattleManager.instance.UpdateShieldCount(info.extraDefend + info.defend);
 	}
 
 	public void UseSpeAttack()

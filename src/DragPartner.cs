@@ -78,13 +78,13 @@ public class  DragPartner : MonoBehaviour
 		{
 				Seat tmpTSeat = sameChild.GetComponent<DragPartner> ().tSeat;
 				//记录进行阵型位置转换的父物体的初始位置；
-				Transform tmpV3 = sameChild.transform.parent;
+				Transform tmpParent = sameChild.transform.parent;
 				//设置碰撞到的部件的父物体为这个部件的父物体；
 				sameChild.transform.parent = this.transform.parent;
 				sameChild.GetComponent<DragPartner> ().tSeat = tSeat;
 				tSeat = tmpTSeat;
 				//本部件的父物体设置为碰撞到的部件原来的父物体；
-				this.transform.parent = tmpV3;
+				this.transform.parent = tmpParent;
 
 
 				// The swapped partner snaps to the offset under its new seat, and CheckSeat snaps

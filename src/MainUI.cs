@@ -496,7 +496,7 @@ public class MainUI : MonoBehaviour
 	public void FinishSecondWinGuide() { FinishGuide("SecondWin"); }
 	public void ActiveChaTwo() { FinishGuide("GuideChaTwo"); }
 	public void ActiveDegreeNormal() { FinishGuide("GuideDegreeNormal"); }
-	public void FinishFristWinGuide() { FinishGuide("FirstKill"); }
+	public void FinishFirstWinGuide() { FinishGuide("FirstKill"); }
 	public void FinishLevelDialogue(int level) { FinishGuide("Dialogue" + level); }
 
 	public void FinishUIGuideStep()

@@ -12,28 +12,28 @@ public class Plot : MonoBehaviour
 	private RoleDialogue[] lines;
 	private int index;
 
-	public void GuideWin(RoleDialogue[] colg)
+	public void GuideWin(RoleDialogue[] dialogueLines)
 	{
-		ShowLines(colg);
+		ShowLines(dialogueLines);
 	}
 
-	public void GuideSecondWin(RoleDialogue[] colg)
+	public void GuideSecondWin(RoleDialogue[] dialogueLines)
 	{
-		ShowLines(colg);
+		ShowLines(dialogueLines);
 	}
 
 	public void GuideChaTwo()
 	{
-		RoleDialogue plot = new RoleDialogue();
-		plot.rolePos = Role.YuRou;
-		plot.name = "雨柔";
-		plot.content = "将军，第二章开启了，新的战场在等着我们！";
-		ShowLines(new RoleDialogue[] { plot });
+		RoleDialogue line = new RoleDialogue();
+		line.rolePos = Role.YuRou;
+		line.name = "雨柔";
+		line.content = "将军，第二章开启了，新的战场在等着我们！";
+		ShowLines(new RoleDialogue[] { line });
 	}
 
-	void ShowLines(RoleDialogue[] colg)
+	void ShowLines(RoleDialogue[] dialogueLines)
 	{
-		lines = colg;
+		lines = dialogueLines;
 		index = 0;
 		bCanEnd = false;
 		ShowLine();

@@ -32,7 +32,7 @@ public class SceneManager : MonoBehaviour
 		battle.UpdateWeaponBar(0);
 		battle.UpdateGoldCount(0);
 		battle.UpdateDrumCount(tPlayerInfo.extraDrum + tPlayerInfo.drumCount);
-		battle.UpdateShieldCount(tPlayerInfo.acctualDefend + tPlayerInfo.defend);
+		battle.UpdateShieldCount(tPlayerInfo.extraDefend + tPlayerInfo.defend);
 		battle.UpdateSpeAttackCount(tPlayerInfo.extraSpeAttack + tPlayerInfo.speAttackCount);
 		SoundManager.instance.PlaySound(SoundType.BattleBegin);
 		if (MainUI.instance.bgm)

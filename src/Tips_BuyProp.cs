@@ -62,7 +62,7 @@ public class Tips_BuyProp : MonoBehaviour {
 				//护盾道具
 			    case ShopItemType.Shield:
 				    SceneManager.instance.tPlayerInfo.defend+=3;
-				    UIBattleManager.instance.UpdateShieldCount((SceneManager.instance.tPlayerInfo.acctualDefend+SceneManager.instance.tPlayerInfo.defend));
+				    UIBattleManager.instance.UpdateShieldCount((SceneManager.instance.tPlayerInfo.extraDefend+SceneManager.instance.tPlayerInfo.defend));
 					break;
 				//技能道具
 			    case ShopItemType.SpeAttack:

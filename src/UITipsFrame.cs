@@ -70,10 +70,10 @@ public class UITipsFrame : MonoBehaviour
 	/// </summary>
 	public void InitPlayerTips()
 	{
-		string[] getUnlockPlayer = new string[2];
-		getUnlockPlayer = MainUI.instance.GetUnlockPlayer();
-		goldCount.text = getUnlockPlayer[1];
-		if(getUnlockPlayer[0] == "Gold")
+		string[] unlockCost = new string[2];
+		unlockCost = MainUI.instance.GetUnlockPlayer();
+		goldCount.text = unlockCost[1];
+		if(unlockCost[0] == "Gold")
 		{
 			s_Moneys[0].SetActive(true);
 			s_Moneys[1].SetActive(false);

@@ -130,19 +130,19 @@ public class Victory : MonoBehaviour {
     }
     IEnumerator FirstWin()
     {
-        RoleDialogue[] colg = new RoleDialogue[1];
-        RoleDialogue plot = new RoleDialogue();
-        plot.rolePos = Role.YuRou;
-        plot.name = "雨柔";
-        plot.content = "将军,成功清理吕布爪牙。据说技能商店开放了，我们快去看看吧！";
-        colg[0] = plot;
+        RoleDialogue[] dialogueLines = new RoleDialogue[1];
+        RoleDialogue line = new RoleDialogue();
+        line.rolePos = Role.YuRou;
+        line.name = "雨柔";
+        line.content = "将军,成功清理吕布爪牙。据说技能商店开放了，我们快去看看吧！";
+        dialogueLines[0] = line;
 
         // Pauses scaled time so the battle stays still behind the dialogue. The wait loop below
         // yields per frame and uses no scaled waits, so it still advances.
         Time.timeScale = 0;
 
         SceneManager.instance.plot.gameObject.SetActive(true);
-        SceneManager.instance.plot.GuideWin(colg);
+        SceneManager.instance.plot.GuideWin(dialogueLines);
 
         // Waits until the plot panel reports that the dialogue may end, then returns to the map.
         while (!SceneManager.instance.plot.bCanEnd)
@@ -155,17 +155,17 @@ public class Victory : MonoBehaviour {
     }
     IEnumerator SecondWin()
     {
-        RoleDialogue[] colg = new RoleDialogue[1];
-        RoleDialogue plot = new RoleDialogue();
-        plot.rolePos = Role.YuRou;
-        plot.name = "雨柔";
-        plot.content = "将军将军！子龙将军前来助阵了，咱们快去迎接他吧！";
-        colg[0] = plot;
+        RoleDialogue[] dialogueLines = new RoleDialogue[1];
+        RoleDialogue line = new RoleDialogue();
+        line.rolePos = Role.YuRou;
+        line.name = "雨柔";
+        line.content = "将军将军！子龙将军前来助阵了，咱们快去迎接他吧！";
+        dialogueLines[0] = line;
 
         Time.timeScale = 0;
 
         SceneManager.instance.plot.gameObject.SetActive(true);
-        SceneManager.instance.plot.GuideSecondWin(colg);
+        SceneManager.instance.plot.GuideSecondWin(dialogueLines);
 
         while (!SceneManager.instance.plot.bCanEnd)
         {
@@ -193,17 +193,17 @@ public class Victory : MonoBehaviour {
     }
     IEnumerator GuideDegreeNormal()
     {  
-        RoleDialogue[] colg = new RoleDialogue[1];
-        RoleDialogue plot = new RoleDialogue();
-        plot.rolePos = Role.YuRou;
-        plot.name = "雨柔";
-        plot.content = "将军，普通模式开启啦，让我们迎接更加疯狂的挑战吧！";
-        colg[0] = plot;
+        RoleDialogue[] dialogueLines = new RoleDialogue[1];
+        RoleDialogue line = new RoleDialogue();
+        line.rolePos = Role.YuRou;
+        line.name = "雨柔";
+        line.content = "将军，普通模式开启啦，让我们迎接更加疯狂的挑战吧！";
+        dialogueLines[0] = line;
 
         Time.timeScale = 0;
 
         SceneManager.instance.plot.gameObject.SetActive(true);
-        SceneManager.instance.plot.GuideSecondWin(colg);
+        SceneManager.instance.plot.GuideSecondWin(dialogueLines);
         MainUI.instance.ActiveDegreeNormal();
 
         while (!SceneManager.instance.plot.bCanEnd)
@@ -407,7 +407,7 @@ public class Victory : MonoBehaviour {
         if(MainUI.instance.isFirstKill)
         {
             MainUI.instance.FinishUIGuideStep();
-            MainUI.instance.FinishFristWinGuide();
+            MainUI.instance.FinishFirstWinGuide();
         }
 
         StartCoroutine("BeVictoryDisplay");
