@@ -11,8 +11,8 @@ public class ChartsItem : MonoBehaviour
 	{
 		// Rows are authored for a 1.78 height-to-width screen; beyond 0.05 off, y is rescaled so a
 		// 2.0 screen gives about 0.89.
-		if (Mathf.Abs ((float)Screen.height / (float)Screen.width - 1.78f) > 0.05f) {
-			transform.localScale = new Vector3 (1f, 1f / ((float)Screen.height / (float)Screen.width / 1.78f), 1);
+		if (Mathf.Abs ((float)Screen.height / Screen.width - 1.78f) > 0.05f) {
+			transform.localScale = new Vector3 (1f, 1f / ((float)Screen.height / Screen.width / 1.78f), 1);
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System;
 
 public class ShellProp : MonoBehaviour {
 
@@ -22,9 +21,8 @@ public class ShellProp : MonoBehaviour {
 	{
 		MainUI.isClick = true;
 		if (arg) {
-			// Grants the bundle by parsing its enum name; the popup hides only on a successful
-			// payment.
-			MainUI.instance.BuyThings((ShopItemType)Enum.Parse(typeof(ShopItemType), "PackageTwo"));
+			// Grants the PackageTwo bundle; the popup hides only on a successful payment.
+			MainUI.instance.BuyThings(ShopItemType.PackageTwo);
 			this.gameObject.SetActive (false);
 		}
 	}

@@ -57,17 +57,17 @@ public class Tips_BuyProp : MonoBehaviour {
 				    // Each purchase adds 3 uses; the label shows owned plus extra, for example
 				    // extraDrum 1 and drumCount 2 becomes 1 + 5 = 6.
 				    SceneManager.instance.tPlayerInfo.drumCount+=3;
-				    UIBattleManager.instance.UpdateDrumCount((SceneManager.instance.tPlayerInfo.extraDrum+SceneManager.instance.tPlayerInfo.drumCount));
+				    UIBattleManager.instance.UpdateDrumCount(SceneManager.instance.tPlayerInfo.extraDrum+SceneManager.instance.tPlayerInfo.drumCount);
 					break;
 				//护盾道具
 			    case ShopItemType.Shield:
 				    SceneManager.instance.tPlayerInfo.defend+=3;
-				    UIBattleManager.instance.UpdateShieldCount((SceneManager.instance.tPlayerInfo.extraDefend+SceneManager.instance.tPlayerInfo.defend));
+				    UIBattleManager.instance.UpdateShieldCount(SceneManager.instance.tPlayerInfo.extraDefend+SceneManager.instance.tPlayerInfo.defend);
 					break;
 				//技能道具
 			    case ShopItemType.SpeAttack:
 				    SceneManager.instance.tPlayerInfo.speAttackCount+=3;
-				    UIBattleManager.instance.UpdateSpeAttackCount((SceneManager.instance.tPlayerInfo.extraSpeAttack+SceneManager.instance.tPlayerInfo.speAttackCount));
+				    UIBattleManager.instance.UpdateSpeAttackCount(SceneManager.instance.tPlayerInfo.extraSpeAttack+SceneManager.instance.tPlayerInfo.speAttackCount);
 					break;
 				default:
 					break;

@@ -69,7 +69,7 @@ public class UIBattleManager : MonoBehaviour {
 	{
 		// The bar shrinks as num1 grows against num2; with num1 30 of num2 100 the x scale is 0.7.
 		// num2 must not be zero.
-		hpSprite.localScale = new Vector3 (1 - (float)num1 / (float)num2, 1, 1);
+		hpSprite.localScale = new Vector3 (1 - (float)num1 / num2, 1, 1);
 	}
 
 	//跟新能量条方法

@@ -70,8 +70,7 @@ public class UITipsFrame : MonoBehaviour
 	/// </summary>
 	public void InitPlayerTips()
 	{
-		string[] unlockCost = new string[2];
-		unlockCost = MainUI.instance.GetUnlockPlayer();
+		string[] unlockCost = MainUI.instance.GetUnlockPlayer();
 		goldCount.text = unlockCost[1];
 		if(unlockCost[0] == "Gold")
 		{
